@@ -739,7 +739,7 @@ namespace Vocab1
 					{
 						NoteInfo notepackage = new NoteInfo(NoteName, noteText, GetCurrentNotesTopic(), folderNameForNote.Text);
 						
-						UserNotes.Contents.Add(notepackage); // attach note to its parent topic
+						UserNotes.NoteContents.Add(notepackage); // attach note to its parent topic
 						AddObjectToTree(UserNotes, notepackage);
 						UserNotes.saveToDisk();
 						UpdateCounts();
@@ -826,7 +826,7 @@ namespace Vocab1
 
 							NoteInfo notepackage1 = new NoteInfo(NoteName, noteText, GetCurrentNotesTopic(), folderNameForNote.Text);
 						
-							UserNotes.Contents.Add(notepackage1);
+							UserNotes.NoteContents.Add(notepackage1);
 							AddObjectToTree(UserNotes, notepackage1);
 							UserNotes.saveToDisk();
 							UpdateCounts();

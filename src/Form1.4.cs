@@ -488,7 +488,8 @@ namespace Vocab1
 
     private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
     {
-      ExitApp();
+      if (!doExit)
+        ExitApp();
     }
 
     private void exitMenuItem_Click(object sender, System.EventArgs e)
@@ -632,7 +633,7 @@ namespace Vocab1
     private void findWordToEditBtn_Click(object sender, System.EventArgs e)
     {
       string wordname = wordTextBox.Text;
-      string userpath = Util.PCMyNotesFilesPath() + "\\" + wordname + ".txt";
+      string userpath = UserNotes.GetPCWordFilePath(wordname);
       if (!System.IO.File.Exists(userpath))
         MessageBox.Show("'" + wordname + "' cannot be found  note: only user made words are available to find and edit");
       else
@@ -745,12 +746,12 @@ namespace Vocab1
 
     private void onlineHelpMenuItem_Click(object sender, System.EventArgs e)
     {
-      System.Diagnostics.Process.Start(createRequestURL("http://www.vendor.example/app/onlinehelppage.htm"));
+      System.Diagnostics.Process.Start(GetDefaultBrowserPath(), "\"" + createRequestURL("http://www.vendor.example/app/onlinehelppage.htm") + "\"");
     }
 
     private void menuItem13_Click(object sender, System.EventArgs e)
     {
-      System.Diagnostics.Process.Start(createRequestURL("http://www.vendor.example/app/faq.htm"));
+      System.Diagnostics.Process.Start(GetDefaultBrowserPath(), "\"" + createRequestURL("http://www.vendor.example/app/faq.htm") + "\"");
 
     }
 
@@ -776,7 +777,7 @@ namespace Vocab1
     {
       string s = Util.PCProgramPath() + "HelpFiles\\HelpTopics.htm";
 
-      System.Diagnostics.Process.Start(s);
+      System.Diagnostics.Process.Start(GetDefaultBrowserPath(), "\"" + s + "\"");
 
     }
 
@@ -791,7 +792,7 @@ namespace Vocab1
       if (link.IndexOf("dorrolin") < 0 && link.StartsWith("http://"))
       {
         e.cancel = true;
-        System.Diagnostics.Process.Start(link);
+        System.Diagnostics.Process.Start(GetDefaultBrowserPath(), "\"" + link + "\"");
       }
 
     }

@@ -309,7 +309,7 @@ namespace Vocab1
 			string defaultBrowser = GetDefaultBrowserPath();
 			string f =  Util.PCProgramPath() + @"HelpFiles\" + "HelpTopics.htm";
 
-			System.Diagnostics.Process.Start(defaultBrowser, f + topicName);
+			System.Diagnostics.Process.Start(defaultBrowser, "\"" + f + topicName + "\"");
 
 		}
 

@@ -338,13 +338,11 @@ namespace Vocab1
         }
 
 		/// <summary>
-		/// Activate handler. The typed text is stored in Form1.SerialNumber before any validation,
-		/// so the feature checks below read it even when activation fails.
+		/// Activate handler. The typed text becomes Form1.SerialNumber only once it is activated,
+		/// since the feature checks below read it.
 		/// </summary>
 		private void button1_Click(object sender, System.EventArgs e)
 		{
-			Form1.SerialNumber = SerialNumber.Text;
-
 			// Anything shorter than seven characters is rejected locally, without calling the
 			// engine.
 			if (SerialNumber.Text.Length < 7)
@@ -391,6 +389,7 @@ namespace Vocab1
                     // The license is set before closing, so whoever waits on this dialog sees the
                     // new status once Close returns control.
                     Form1.LicenseStatus = GetLicenseFromSerialNum(SerialNumber.Text);
+                    Form1.SerialNumber = SerialNumber.Text;
                     Close();
                     // Pumps pending messages so the dialog is actually gone before the modal
                     // confirmation box appears.
