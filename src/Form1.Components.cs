@@ -577,11 +577,12 @@ namespace Vocab1
 			this.libraryLabel.Size = new System.Drawing.Size(230, 20);
 			this.libraryLabel.Text = "Library";
 			// 
-			// WordListTree
+			// WordListTree: placed so that its rows lie where findSelectedNode (Form1.2.cs) looks for the
+			// row under a right click, 151 pixels below the window's top.
 			// 
-			this.WordListTree.Location = new System.Drawing.Point(8, 30);
+			this.WordListTree.Location = new System.Drawing.Point(8, 122);
 			this.WordListTree.Name = "WordListTree";
-			this.WordListTree.Size = new System.Drawing.Size(234, 330);
+			this.WordListTree.Size = new System.Drawing.Size(234, 300);
 			this.WordListTree.HideSelection = false;
 			this.WordListTree.ContextMenu = this.contextMenu1;
 			this.WordListTree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.WordListTree_AfterSelect);
@@ -590,63 +591,63 @@ namespace Vocab1
 			// 
 			// notesCountTitle
 			// 
-			this.notesCountTitle.Location = new System.Drawing.Point(8, 370);
+			this.notesCountTitle.Location = new System.Drawing.Point(8, 430);
 			this.notesCountTitle.Name = "notesCountTitle";
 			this.notesCountTitle.Size = new System.Drawing.Size(150, 18);
 			this.notesCountTitle.Text = "Notes:";
 			// 
 			// numberOfNotesLabel
 			// 
-			this.numberOfNotesLabel.Location = new System.Drawing.Point(160, 370);
+			this.numberOfNotesLabel.Location = new System.Drawing.Point(160, 430);
 			this.numberOfNotesLabel.Name = "numberOfNotesLabel";
 			this.numberOfNotesLabel.Size = new System.Drawing.Size(80, 18);
 			this.numberOfNotesLabel.Text = "0";
 			// 
 			// wordListsCountTitle
 			// 
-			this.wordListsCountTitle.Location = new System.Drawing.Point(8, 390);
+			this.wordListsCountTitle.Location = new System.Drawing.Point(8, 450);
 			this.wordListsCountTitle.Name = "wordListsCountTitle";
 			this.wordListsCountTitle.Size = new System.Drawing.Size(150, 18);
 			this.wordListsCountTitle.Text = "Wordlists:";
 			// 
 			// numberOfWordListsLabel
 			// 
-			this.numberOfWordListsLabel.Location = new System.Drawing.Point(160, 390);
+			this.numberOfWordListsLabel.Location = new System.Drawing.Point(160, 450);
 			this.numberOfWordListsLabel.Name = "numberOfWordListsLabel";
 			this.numberOfWordListsLabel.Size = new System.Drawing.Size(80, 18);
 			this.numberOfWordListsLabel.Text = "0";
 			// 
 			// wordsCountTitle
 			// 
-			this.wordsCountTitle.Location = new System.Drawing.Point(8, 410);
+			this.wordsCountTitle.Location = new System.Drawing.Point(8, 470);
 			this.wordsCountTitle.Name = "wordsCountTitle";
 			this.wordsCountTitle.Size = new System.Drawing.Size(150, 18);
 			this.wordsCountTitle.Text = "Words:";
 			// 
 			// numberOfWordsLabel
 			// 
-			this.numberOfWordsLabel.Location = new System.Drawing.Point(160, 410);
+			this.numberOfWordsLabel.Location = new System.Drawing.Point(160, 470);
 			this.numberOfWordsLabel.Name = "numberOfWordsLabel";
 			this.numberOfWordsLabel.Size = new System.Drawing.Size(80, 18);
 			this.numberOfWordsLabel.Text = "0";
 			// 
 			// capacityTitle
 			// 
-			this.capacityTitle.Location = new System.Drawing.Point(8, 430);
+			this.capacityTitle.Location = new System.Drawing.Point(8, 490);
 			this.capacityTitle.Name = "capacityTitle";
 			this.capacityTitle.Size = new System.Drawing.Size(150, 18);
 			this.capacityTitle.Text = "iPod notes capacity:";
 			// 
 			// totalAvailableNotesLabel
 			// 
-			this.totalAvailableNotesLabel.Location = new System.Drawing.Point(160, 430);
+			this.totalAvailableNotesLabel.Location = new System.Drawing.Point(160, 490);
 			this.totalAvailableNotesLabel.Name = "totalAvailableNotesLabel";
 			this.totalAvailableNotesLabel.Size = new System.Drawing.Size(80, 18);
 			this.totalAvailableNotesLabel.Text = "0";
 			// 
 			// ipodIconInImage
 			// 
-			this.ipodIconInImage.Location = new System.Drawing.Point(8, 460);
+			this.ipodIconInImage.Location = new System.Drawing.Point(8, 78);
 			this.ipodIconInImage.Name = "ipodIconInImage";
 			this.ipodIconInImage.Size = new System.Drawing.Size(32, 32);
 			this.ipodIconInImage.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -654,23 +655,23 @@ namespace Vocab1
 			// 
 			// ipodDisconnected
 			// 
-			this.ipodDisconnected.Location = new System.Drawing.Point(48, 460);
+			this.ipodDisconnected.Location = new System.Drawing.Point(48, 78);
 			this.ipodDisconnected.Name = "ipodDisconnected";
-			this.ipodDisconnected.Size = new System.Drawing.Size(190, 32);
+			this.ipodDisconnected.Size = new System.Drawing.Size(190, 18);
 			this.ipodDisconnected.Text = "iPod not connected";
 			// 
 			// ipodEjectBtn
 			// 
-			this.ipodEjectBtn.Location = new System.Drawing.Point(48, 496);
+			this.ipodEjectBtn.Location = new System.Drawing.Point(48, 96);
 			this.ipodEjectBtn.Name = "ipodEjectBtn";
-			this.ipodEjectBtn.Size = new System.Drawing.Size(80, 24);
+			this.ipodEjectBtn.Size = new System.Drawing.Size(80, 22);
 			this.ipodEjectBtn.Text = "Eject";
 			this.ipodEjectBtn.Visible = false;
 			this.ipodEjectBtn.Click += new System.EventHandler(this.ipodEjectBtn_Click_1);
 			// 
 			// ejectLabel
 			// 
-			this.ejectLabel.Location = new System.Drawing.Point(132, 500);
+			this.ejectLabel.Location = new System.Drawing.Point(132, 99);
 			this.ejectLabel.Name = "ejectLabel";
 			this.ejectLabel.Size = new System.Drawing.Size(110, 18);
 			this.ejectLabel.Text = "iPod connected";
@@ -678,7 +679,7 @@ namespace Vocab1
 			// 
 			// trial1Label
 			// 
-			this.trial1Label.Location = new System.Drawing.Point(8, 530);
+			this.trial1Label.Location = new System.Drawing.Point(8, 30);
 			this.trial1Label.Name = "trial1Label";
 			this.trial1Label.Size = new System.Drawing.Size(234, 18);
 			this.trial1Label.Text = "Trial version";
@@ -686,7 +687,7 @@ namespace Vocab1
 			// 
 			// refreshLinkLabel
 			// 
-			this.refreshLinkLabel.Location = new System.Drawing.Point(8, 552);
+			this.refreshLinkLabel.Location = new System.Drawing.Point(8, 52);
 			this.refreshLinkLabel.Name = "refreshLinkLabel";
 			this.refreshLinkLabel.Size = new System.Drawing.Size(110, 18);
 			this.refreshLinkLabel.Text = "Refresh pages";
@@ -694,7 +695,7 @@ namespace Vocab1
 			// 
 			// linkLabel1
 			// 
-			this.linkLabel1.Location = new System.Drawing.Point(120, 552);
+			this.linkLabel1.Location = new System.Drawing.Point(120, 52);
 			this.linkLabel1.Name = "linkLabel1";
 			this.linkLabel1.Size = new System.Drawing.Size(120, 18);
 			this.linkLabel1.Text = "Purchase dorroLin";
