@@ -290,6 +290,7 @@ namespace Vocab1
             }
           }
         }
+        updateLibraryToIPodFileCount();
       }
     }
 

@@ -573,6 +573,7 @@ namespace Vocab1
 		{
 			object selectedItem = contentForIPodListBox.SelectedItem;
 			contentForIPodListBox.Items.Remove(selectedItem);
+			updateLibraryToIPodFileCount();
 		}
 
 		private void WordlistsToDownloadListBox_SelectedIndexChanged(object sender, System.EventArgs e)

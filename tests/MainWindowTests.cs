@@ -114,5 +114,31 @@ namespace Vocab1.Tests
 				Assert.True(iPod.Join(5000) && internet.Join(5000));
 			});
 		}
+
+		[Fact]
+		public void HiddenCompilersWriteWordFilesFromTheAuthorsSourceFiles()
+		{
+			// D:\ is no drive here: the fixed paths land in a folder named "D:" beside the program.
+			string folder = h.DataPath + "compile/";
+			Directory.CreateDirectory(folder + "D:/compiledtxtwords");
+			File.WriteAllText(folder + "D:/wordsource.txt", "gale noun a strong wind\n");
+			File.WriteAllText(folder + "D:/janedoenew.txt", "mist noun thin fog\n");
+			string start = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = folder;
+			try
+			{
+				h.RunMainWindow(delegate(Form1 window)
+				{
+					Harness.Invoke(window, "wordgenerateBtn_Click", null, EventArgs.Empty);
+					Harness.Invoke(window, "button1_Click", null, EventArgs.Empty);
+				});
+			}
+			finally
+			{
+				Environment.CurrentDirectory = start;
+			}
+			Assert.Equal(new string[] {"<title>gale</title>", "gale   noun ", "", "a strong wind"}, File.ReadAllLines(folder + "D:/compiledtxtwords/gale.txt"));
+			Assert.Equal("thin fog", File.ReadAllLines(folder + "D:/compiledtxtwords/mist.txt")[3]);
+		}
 	}
 }
