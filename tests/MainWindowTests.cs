@@ -42,8 +42,13 @@ namespace Vocab1.Tests
 				WordListInfo first = (WordListInfo) tree.Nodes[0].Nodes[0].Nodes[0].Tag;
 				Assert.True(File.Exists(Util.PCWordFilesPath() + "/" + first.words[0] + ".txt"));
 				// Offline, the main panel shows the local trial page.
-				string page = Harness.Get<mshtml.HTMLDocumentClass>(Harness.Get<object>(window, "axWebBrowser4"), "Document").body.innerText;
-				Assert.Equal(Web("mainpaneltrial.htm"), page);
+				object mainPanelBrowser = Harness.Get<object>(window, "axWebBrowser4");
+				Assert.Equal(Web("mainpaneltrial.htm"), Harness.Get<mshtml.HTMLDocumentClass>(mainPanelBrowser, "Document").body.innerText);
+				// The study notes page to download cannot be reached, so the local page comes back.
+				Harness.Click(window, "gotoUpdateBtn");
+				Harness.Click(window, "menuItem9");
+				Assert.True(Harness.Get<Panel>(window, "mainpanel").Visible);
+				Assert.Equal(Web("mainpaneltrial.htm"), Harness.Get<mshtml.HTMLDocumentClass>(mainPanelBrowser, "Document").body.innerText);
 			});
 		}
 
