@@ -1523,6 +1523,7 @@ namespace Vocab1
 			this.definitionShowTime.Name = "definitionShowTime";
 			this.definitionShowTime.Size = new System.Drawing.Size(60, 20);
 			this.definitionShowTime.Maximum = new decimal(30);
+			this.definitionShowTime.Value = new decimal(2);
 			// 
 			// wordNameStudyDefinitionLabel
 			// 

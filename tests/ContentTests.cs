@@ -278,6 +278,7 @@ namespace Vocab1.Tests
 			{
 				CreateNote(window, "verbs", "run, jump", "");
 				Harness.Click(window, "gotoStudyWordsPanelBtn");
+				Harness.Get<NumericUpDown>(window, "definitionShowTime").Value = 0;
 				ListBox found = Harness.Get<ListBox>(window, "WordSearchReturnedListListBoxForWordStudy");
 				Label definition = Harness.Get<Label>(window, "wordStudyDefinitionLabel");
 				Harness.Type(window, "wordSearchTextBoxForWordStudy", "re");
