@@ -91,18 +91,6 @@ namespace Vocab1.Tests
 			return File.Exists(h.BrowserLog) ? File.ReadAllLines(h.BrowserLog) : new string[0];
 		}
 
-		private static string Page(object browser)
-		{
-			return Harness.Get<mshtml.HTMLDocumentClass>(browser, "Document").body.innerText;
-		}
-
-		private static string LocalPage(string name)
-		{
-			AxSHDocVw.AxWebBrowser browser = new AxSHDocVw.AxWebBrowser();
-			browser.Navigate(Harness.RepoPath() + "/src/web/" + name);
-			return Page(browser);
-		}
-
 		[Fact]
 		public void ExportRefusesBuiltInListsAndAFreshImportRestoresTheItemsThenSkipsThem()
 		{
@@ -254,14 +242,14 @@ namespace Vocab1.Tests
 			File.WriteAllText(h.DataPath + "serialnumber.txt", "ICNWE-12345-67890\n");
 			h.RunMainWindow(delegate(Form1 window)
 			{
-				Assert.Equal(LocalPage("mainpanel.htm"), Page(Harness.Get<object>(window, "axWebBrowser4")));
-				Assert.Equal(LocalPage("rhpanel.htm"), Page(Harness.Get<object>(window, "axWebBrowser2")));
+				Assert.Equal(Harness.LocalPage("mainpanel.htm"), Harness.Page(Harness.Get<object>(window, "axWebBrowser4")));
+				Assert.Equal(Harness.LocalPage("rhpanel.htm"), Harness.Page(Harness.Get<object>(window, "axWebBrowser2")));
 
 				int checks = Harness.Get<int>(window, "ConnectionCheckCount");
 				Harness.Click(window, "refreshBtn");
 				ClickLink(window, "refreshLinkLabel");
 				Assert.Equal(checks + 2, Harness.Get<int>(window, "ConnectionCheckCount"));
-				Assert.Equal(LocalPage("rhpanel.htm"), Page(Harness.Get<object>(window, "axWebBrowser2")));
+				Assert.Equal(Harness.LocalPage("rhpanel.htm"), Harness.Page(Harness.Get<object>(window, "axWebBrowser2")));
 
 				// {checks made, minutes since the last, expected}
 				double[][] rules = {
@@ -284,7 +272,7 @@ namespace Vocab1.Tests
 			{
 				AxSHDocVw.AxWebBrowser panel = Harness.Get<AxSHDocVw.AxWebBrowser>(window, "axWebBrowser2");
 				panel.Navigate("http://www.vendor.example/app/news.htm");
-				Assert.Equal(LocalPage("rhpanel.htm"), Page(panel));
+				Assert.Equal(Harness.LocalPage("rhpanel.htm"), Harness.Page(panel));
 			});
 			Assert.Equal(new string[] {"http://www.vendor.example/app/news.htm"}, BrowserLines(1));
 		}

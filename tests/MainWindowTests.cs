@@ -43,20 +43,13 @@ namespace Vocab1.Tests
 				Assert.True(File.Exists(Util.PCWordFilesPath() + "/" + first.words[0] + ".txt"));
 				// Offline, the main panel shows the local trial page.
 				object mainPanelBrowser = Harness.Get<object>(window, "axWebBrowser4");
-				Assert.Equal(Web("mainpaneltrial.htm"), Harness.Get<mshtml.HTMLDocumentClass>(mainPanelBrowser, "Document").body.innerText);
+				Assert.Equal(Harness.LocalPage("mainpaneltrial.htm"), Harness.Page(mainPanelBrowser));
 				// The study notes page to download cannot be reached, so the local page comes back.
 				Harness.Click(window, "gotoUpdateBtn");
 				Harness.Click(window, "menuItem9");
 				Assert.True(Harness.Get<Panel>(window, "mainpanel").Visible);
-				Assert.Equal(Web("mainpaneltrial.htm"), Harness.Get<mshtml.HTMLDocumentClass>(mainPanelBrowser, "Document").body.innerText);
+				Assert.Equal(Harness.LocalPage("mainpaneltrial.htm"), Harness.Page(mainPanelBrowser));
 			});
-		}
-
-		private static string Web(string page)
-		{
-			AxSHDocVw.AxWebBrowser browser = new AxSHDocVw.AxWebBrowser();
-			browser.Navigate(Path.Combine(Harness.RepoPath(), "src/web/" + page));
-			return ((mshtml.HTMLDocumentClass) browser.Document).body.innerText;
 		}
 
 		[Fact]
