@@ -747,12 +747,12 @@ namespace Vocab1
 
     private void onlineHelpMenuItem_Click(object sender, System.EventArgs e)
     {
-      System.Diagnostics.Process.Start(GetDefaultBrowserPath(), "\"" + createRequestURL("http://www.vendor.example/app/onlinehelppage.htm") + "\"");
+      openInDefaultBrowser(createRequestURL("http://www.vendor.example/app/onlinehelppage.htm"));
     }
 
     private void menuItem13_Click(object sender, System.EventArgs e)
     {
-      System.Diagnostics.Process.Start(GetDefaultBrowserPath(), "\"" + createRequestURL("http://www.vendor.example/app/faq.htm") + "\"");
+      openInDefaultBrowser(createRequestURL("http://www.vendor.example/app/faq.htm"));
 
     }
 
@@ -778,7 +778,7 @@ namespace Vocab1
     {
       string s = Util.PCProgramPath() + "HelpFiles\\HelpTopics.htm";
 
-      System.Diagnostics.Process.Start(GetDefaultBrowserPath(), "\"" + s + "\"");
+      openInDefaultBrowser(s);
 
     }
 
@@ -793,7 +793,7 @@ namespace Vocab1
       if (link.IndexOf("dorrolin") < 0 && link.StartsWith("http://"))
       {
         e.cancel = true;
-        System.Diagnostics.Process.Start(GetDefaultBrowserPath(), "\"" + link + "\"");
+        openInDefaultBrowser(link);
       }
 
     }

@@ -304,12 +304,21 @@ namespace Vocab1
 			return ((string)regKey.GetValue(null, null)).Split('"')[1];
 		}
 
+		/// <summary>
+		/// Under Mono a page or address given to Process.Start alone opens nothing, and unquoted
+		/// backslashes are dropped from arguments, so the default browser is started with the
+		/// target quoted.
+		/// </summary>
+		private static void openInDefaultBrowser(string target)
+		{
+			System.Diagnostics.Process.Start(GetDefaultBrowserPath(), "\"" + target + "\"");
+		}
+
 		private void showHelp(string topicName)
 		{
-			string defaultBrowser = GetDefaultBrowserPath();
 			string f =  Util.PCProgramPath() + @"HelpFiles\" + "HelpTopics.htm";
 
-			System.Diagnostics.Process.Start(defaultBrowser, "\"" + f + topicName + "\"");
+			openInDefaultBrowser(f + topicName);
 
 		}
 
