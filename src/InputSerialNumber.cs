@@ -428,7 +428,7 @@ namespace Vocab1
         /// silently and saves it. It returns true only when all three steps succeed, with
         /// LicenseStatus and SerialNumber updated.
         /// </summary>
-        public static bool Purchase()
+        public static bool Purchase(string couponID = "")
         {
             eWebControl.eWebSDK mySdk = new eWebControl.eWebSDKClass();
             eWebControl.eWebResultData data = new eWebControl.eWebResultDataClass();
@@ -438,7 +438,7 @@ namespace Vocab1
             int result = mySdk.eWeb_InstallEngineFromPath(engine);
             // Negative results mean the purchase failed or was cancelled; the engine fills data
             // only on success.
-            result = mySdk.eWeb_Purchase(Form1.eSellStoreID, "", "", "", "", "", "", Form1.eSellActID, "", data);
+            result = mySdk.eWeb_Purchase(Form1.eSellStoreID, "", "", couponID, "", "", "", Form1.eSellActID, "", data);
             string skuAttr, skuAppAttr, skuID, serial, quant, activKey, lname, fname;
             if (result < 0)
             {

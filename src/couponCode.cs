@@ -4,12 +4,9 @@ namespace Vocab1
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using System.IO;
-	using System.Text;
 
 	/// <summary>
-	/// Runs the store purchase with a coupon code, then activates and saves the serial the same
-	/// way InputSerialNumber.Purchase does.
+	/// Runs the store purchase with a coupon code through InputSerialNumber.Purchase.
 	/// </summary>
 	public class couponCode : System.Windows.Forms.Form
 	{
@@ -119,36 +116,8 @@ namespace Vocab1
 				return;
 			}
 
-			eWebControl.eWebSDK mySdk = new eWebControl.eWebSDKClass();
-			eWebControl.eWebResultData data = new eWebControl.eWebResultDataClass();
-			mySdk.eWeb_InstallEngineFromPath(System.Windows.Forms.Application.StartupPath + "\\eWebClient.dll");
-			int result = mySdk.eWeb_Purchase(Form1.eSellStoreID, "", "", code, "", "", "", Form1.eSellActID, "", data);
-			if (result < 0)
-			{
-				System.Windows.Forms.MessageBox.Show("Could not complete purchase.  Please try again.");
+			if (!InputSerialNumber.Purchase(code))
 				return;
-			}
-
-			string activKey, skuID, skuAttr, skuAppAttr, serial, quant, fname, lname, key;
-			data.eWeb_GetOrderItemsByIndex(0, out activKey, out skuID, out skuAttr, out skuAppAttr, out serial, out quant,
-				out fname, out lname, out key);
-			if (serial == null || serial.Length < 7)
-			{
-				System.Windows.Forms.MessageBox.Show("Failure retrieving serial number. Please contact support");
-				return;
-			}
-			result = mySdk.eWeb_ActivateSerialNumber(Form1.eSellPubID, Form1.eSellActID, serial, false);
-			if (result < 0)
-			{
-				System.Windows.Forms.MessageBox.Show("Could not complete activation.  Please contact support.");
-				return;
-			}
-
-			StreamWriter sw = new StreamWriter(Util.PCSerialNumberPath(), false, Encoding.Unicode);
-			sw.WriteLine(serial);
-			sw.Close();
-			Form1.LicenseStatus = InputSerialNumber.GetLicenseFromSerialNum(serial);
-			Form1.SerialNumber = serial;
 
 			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 			Close();
