@@ -79,6 +79,17 @@ namespace Vocab1
 		}
 
 		/// <summary>
+		/// The name and the folder of a WLST or NOTE line; a line with no folder field has "".
+		/// </summary>
+		private static string[] splitItemLine(string line)
+		{
+			string[] split = line.Split(",".ToCharArray(), 3);
+			if (split.Length > 2)
+				return new string[] {split[1], split[2]};
+			return new string[] {split[1], ""};
+		}
+
+		/// <summary>
 		/// Reloads Contents and NoteContents from the database file; a missing file leaves them
 		/// empty. Word lists of the user's topic are UserDefinedWordList objects.
 		/// </summary>
@@ -104,21 +115,18 @@ namespace Vocab1
 					note = null;
 					lines.Clear();
 
-					string[] split = line.Split(",".ToCharArray(), 3);
-					string folder = "";
-					if (split.Length > 2)
-						folder = split[2];
+					string[] item = splitItemLine(line);
 					if (line.StartsWith("NOTE,"))
 					{
-						note = new NoteInfo(split[1], "", this, folder);
+						note = new NoteInfo(item[0], "", this, item[1]);
 						NoteContents.Add(note);
 					}
 					else
 					{
 						if (isUserDefined)
-							list = new UserDefinedWordList(split[1], this, folder);
+							list = new UserDefinedWordList(item[0], this, item[1]);
 						else
-							list = new WordListInfo(split[1], this, folder);
+							list = new WordListInfo(item[0], this, item[1]);
 						Contents.Add(list);
 					}
 				}
@@ -219,6 +227,20 @@ namespace Vocab1
 			sw.Close();
 		}
 
+		/// <summary>
+		/// Writes the file of the word or the note whose exported lines have all been read.
+		/// </summary>
+		private void finishImportedItem(string word, NoteInfo note, ArrayList lines)
+		{
+			if (word != null)
+				writeWordFile(word, lines);
+			if (note != null)
+			{
+				note.SetContents(joinLines(lines));
+				note.writeNoteFile();
+			}
+		}
+
 		public int LoadAllContentFromFile(string path, string folder, out int skipped)
 		{
 			StreamReader sr = new StreamReader(path);
@@ -246,13 +268,7 @@ namespace Vocab1
 				line = cleanExportLine(line);
 				if (line.StartsWith("WLST,") || line.StartsWith("WORD,") || line.StartsWith("NOTE,"))
 				{
-					if (word != null)
-						writeWordFile(word, lines);
-					if (note != null)
-					{
-						note.SetContents(joinLines(lines));
-						note.writeNoteFile();
-					}
+					finishImportedItem(word, note, lines);
 					word = null;
 					note = null;
 					lines.Clear();
@@ -268,28 +284,25 @@ namespace Vocab1
 					else
 					{
 						list = null;
-						string[] split = line.Split(",".ToCharArray(), 3);
-						string ownFolder = "";
-						if (split.Length > 2)
-							ownFolder = split[2];
+						string[] item = splitItemLine(line);
 						if (line.StartsWith("WLST,"))
 						{
-							if (Util.findWordListObjectByWordListName(split[1]) != null)
+							if (Util.findWordListObjectByWordListName(item[0]) != null)
 								skipped++;
 							else
 							{
-								list = new UserDefinedWordList(split[1], this, importFolder(folder, ownFolder));
+								list = new UserDefinedWordList(item[0], this, importFolder(folder, item[1]));
 								Contents.Add(list);
 								count++;
 							}
 						}
 						else
 						{
-							if (Util.findNoteInfoByName(split[1]) != null)
+							if (Util.findNoteInfoByName(item[0]) != null)
 								skipped++;
 							else
 							{
-								note = new NoteInfo(split[1], "", this, importFolder(folder, ownFolder));
+								note = new NoteInfo(item[0], "", this, importFolder(folder, item[1]));
 								NoteContents.Add(note);
 								count++;
 							}
@@ -302,13 +315,7 @@ namespace Vocab1
 					lines.Add(line.Substring(5));
 				line = reader.ReadLine();
 			}
-			if (word != null)
-				writeWordFile(word, lines);
-			if (note != null)
-			{
-				note.SetContents(joinLines(lines));
-				note.writeNoteFile();
-			}
+			finishImportedItem(word, note, lines);
 			return count;
 		}
 
@@ -348,12 +355,8 @@ namespace Vocab1
 			while (line != null)
 			{
 				line = cleanExportLine(line);
-				if (line.StartsWith("WLST,") || line.StartsWith("NOTE,"))
-				{
-					string[] split = line.Split(",".ToCharArray(), 3);
-					if (split.Length > 2 && split[2] != "")
-						count++;
-				}
+				if ((line.StartsWith("WLST,") || line.StartsWith("NOTE,")) && splitItemLine(line)[1] != "")
+					count++;
 				line = sr.ReadLine();
 			}
 			sr.Close();
