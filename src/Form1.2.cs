@@ -515,7 +515,9 @@ namespace Vocab1
 
            
             // The highlight is kept by hand, and the previous node is reset first so that only one
-            // node is highlighted. This throws if SelectedNode is null.
+            // node is highlighted. With no selected node (after a delete) none is kept.
+            if (selNode == null)
+                return;
             selNode.BackColor = System.Drawing.Color.SlateGray;
             prevSelectedNode = selNode; 
             

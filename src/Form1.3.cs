@@ -330,6 +330,7 @@ namespace Vocab1
 			}
 			Util.deleteExcessWords();
 			UpdateCounts();
+			updateLibraryToIPodFileCount();
 		}
 
 		private void editExistingWordlist_Click(object sender, System.EventArgs e)
@@ -610,6 +611,7 @@ namespace Vocab1
 			}
 			Util.deleteExcessWords();
 			UpdateCounts();
+			updateLibraryToIPodFileCount();
 		}	
 			
 		public Topic GetCurrentWordListTopic()

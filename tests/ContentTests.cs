@@ -232,6 +232,20 @@ namespace Vocab1.Tests
 				Assert.False(File.Exists(h.DataPath + "MyNotes/nt_verbs.txt"));
 				Assert.Null(Find(Harness.Get<TreeView>(window, "WordListTree").Nodes, "grammar"));
 				Assert.Equal(0, Harness.Get<ListBox>(window, "contentForIPodListBox").Items.Count);
+				Assert.Equal("0", Harness.Get<Label>(window, "numberOfFilesInFor").Text);
+
+				// The tree's last row, right-clicked after another row was selected: the tree ends
+				// the click once the menu's Delete has removed the row.
+				CreateNote(window, "nouns", "sun", "");
+				TreeView tree = Harness.Get<TreeView>(window, "WordListTree");
+				Select(window, "breezes");
+				TreeNode last = Find(tree.Nodes, "nouns");
+				MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, last.Bounds.X + 2, last.Bounds.Y + 2, 0);
+				Harness.Invoke(tree, "OnMouseDown", right);
+				tree.SelectedNode = last;
+				Harness.Click(window, "contextDeleteWordlistMenuItem");
+				Harness.Invoke(tree, "OnMouseUp", right);
+				Assert.Null(Util.findNoteInfoByName("nouns"));
 
 				Select(window, "breezes");
 				Harness.Invoke(window, "WordListTree_KeyUp", null, new KeyEventArgs(Keys.Delete));
