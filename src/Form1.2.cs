@@ -924,6 +924,7 @@ namespace Vocab1
                  ipodDisconnected.Visible = true;
                  ipodEjectBtn.Visible = false;
                  ejectLabel.Visible = false;
+                 ejectIpodMenuItem.Enabled = false;
                  System.Windows.Forms.Application.DoEvents(); 
                  if (lastStateIsConnected)
                  {

@@ -985,7 +985,7 @@ namespace Vocab1
           if (saveFileDialog1.ShowDialog() != DialogResult.OK)
             return;
 
-          if (contentForIPodListBox.Items != null)
+          if (contentForIPodListBox.Items.Count != 0)
           {
             foreach (Object o in contentForIPodListBox.Items)
             {
@@ -999,7 +999,7 @@ namespace Vocab1
           }
           else
           {
-            if (contentForIPodListBox.Items == null)
+            if (contentForIPodListBox.Items.Count == 0)
             {
               MessageBox.Show("You have not selected any items to put on the iPod");
             }

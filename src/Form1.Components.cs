@@ -518,6 +518,7 @@ namespace Vocab1
 			this.menuStudyOnPC.Text = "Study on the &PC";
 			this.menuStudyOnPC.Click += new System.EventHandler(this.menuStudyOnPC_Click);
 			this.iPodMenuItem.Text = "&iPod";
+			this.ejectIpodMenuItem.Enabled = false;
 			this.ejectIpodMenuItem.Text = "&Eject iPod";
 			this.ejectIpodMenuItem.Click += new System.EventHandler(this.ejectIpodMenuItem_Click);
 			this.menuItem12.Text = "iPod Notes &Capacity...";

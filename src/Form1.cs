@@ -678,7 +678,7 @@ namespace Vocab1
 			}
 			// This adds to what is already on the device. Existing device items are merged in so
 			// the rewrite keeps them.
-			if (contentForIPodListBox.Items == null)
+			if (contentForIPodListBox.Items.Count == 0)
 			{
 				systemWin.MessageBox.Show("You have not selected any items to put on the iPod");
 				return;
@@ -709,7 +709,7 @@ namespace Vocab1
 				systemWin.MessageBox.Show("Your iPod is not connected");
 				return;
 			}
-			if (contentForIPodListBox.Items == null)
+			if (contentForIPodListBox.Items.Count == 0)
 			{
 				systemWin.MessageBox.Show("You have not selected any items to put on the iPod");
 				return;

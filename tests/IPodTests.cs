@@ -85,6 +85,16 @@ namespace Vocab1.Tests
 			Harness.Click(window, "menuItem12");
 		}
 
+		private void AssertRefused(Form1 window, string message, params string[] buttons)
+		{
+			foreach (string button in buttons)
+			{
+				h.Messages.Clear();
+				Harness.Click(window, button);
+				Assert.StartsWith(message, h.LastMessage());
+			}
+		}
+
 		private static void WaitFor(Func<bool> condition, string what)
 		{
 			for (int i = 0; i < 200 && !condition(); i++)
@@ -186,6 +196,11 @@ namespace Vocab1.Tests
 				Assert.True(File.Exists(Data + "wl_colors.txt") && File.Exists(Data + "red.txt"));
 				Assert.True(File.Exists(Data + "wl_animals.txt") && File.Exists(Data + "cat.txt"));
 				Assert.Equal("12", Harness.Get<Label>(window, "numberOfFilesInOn").Text);
+				// With nothing queued, neither changes the iPod.
+				Harness.Click(window, "button4");
+				AssertRefused(window, "You have not selected any items to put on the iPod", "UpdateBtn", "addContentsToIpodBtn");
+				Assert.Equal("animals,colors", Items(window, "ipodContentsListBox"));
+				h.Messages.Clear();
 
 				Select(Harness.Get<ListBox>(window, "ipodContentsListBox"), Node(window, 0, 0, 0).Tag);
 				Harness.Click(window, "removeFromIPodBtn");
@@ -209,20 +224,11 @@ namespace Vocab1.Tests
 			{
 				Harness.Click(window, "gotoUpdateBtn");
 				Press(window, "libraryToIpod", Node(window, 0, 0, 0));
-				foreach (string button in new string[] {"UpdateBtn", "addContentsToIpodBtn", "clearIpodBtn"})
-				{
-					h.Messages.Clear();
-					Harness.Click(window, button);
-					Assert.Equal("Your iPod is not connected", h.LastMessage());
-				}
+				Assert.False(Harness.Get<MenuItem>(window, "ejectIpodMenuItem").Enabled);
+				AssertRefused(window, "Your iPod is not connected", "UpdateBtn", "addContentsToIpodBtn", "clearIpodBtn");
 				PlugIn();
 				SetCapacity(window, 5);
-				foreach (string button in new string[] {"UpdateBtn", "addContentsToIpodBtn"})
-				{
-					h.Messages.Clear();
-					Harness.Click(window, button);
-					Assert.StartsWith("You have attempted to transfer too many files to the Ipod.", h.LastMessage());
-				}
+				AssertRefused(window, "You have attempted to transfer too many files to the Ipod.", "UpdateBtn", "addContentsToIpodBtn");
 				Assert.Empty(Directory.GetFiles(Data));
 				Assert.Equal("", Items(window, "ipodContentsListBox"));
 			});
@@ -243,7 +249,7 @@ namespace Vocab1.Tests
 					Harness.Click(window, control);
 					Assert.True(Directory.Exists(ipod + "IPod_Control.ejected"), control);
 					WaitFor(delegate { return disconnected.Visible; }, control + " shows the iPod disconnected");
-					Assert.False(eject.Visible);
+					Assert.False(eject.Visible || Harness.Get<MenuItem>(window, "ejectIpodMenuItem").Enabled);
 					Assert.Equal("-", onIPod.Text);
 
 					Directory.Move(ipod + "IPod_Control.ejected", ipod + "IPod_Control");

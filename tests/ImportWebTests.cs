@@ -107,6 +107,10 @@ namespace Vocab1.Tests
 				Assert.False(File.Exists(export));
 
 				Harness.Click(window, "button4");
+				AnswerFile(h, export);
+				Harness.Click(window, "ExportBtn");
+				Assert.Equal("You have not selected any items to put on the iPod", h.LastMessage());
+				Assert.False(File.Exists(export));
 				tree.SelectedNode = Node(window, "Mine");
 				Harness.Click(window, "libraryToIpod");
 				AnswerFile(h, export);
