@@ -425,7 +425,7 @@ namespace Vocab1
         WordSearchReturnedListListBoxForWordStudy.Items.Clear();
         foreach (TreeNode child in myNode.Nodes)
         {
-          if (child.Tag != null)
+          if (child.Tag is InfoObject)
           {
             InfoObject info = (InfoObject)child.Tag;
             if (info.IsNote())
@@ -933,9 +933,12 @@ namespace Vocab1
         return;
 
       int whichword = rand.Next(numvalues);
-      // Assumes every list entry is a string; if a NoteInfo is listed, this cast throws.
-      string selectedword = (String)WordSearchReturnedListListBoxForWordStudy.Items[whichword];
-      ShowSelectedWord(selectedword);
+      // A listed note is shown by its contents, as a selected one is; every other entry is a word.
+      object selected = WordSearchReturnedListListBoxForWordStudy.Items[whichword];
+      if (selected is NoteInfo)
+        ShowSelectedNote((NoteInfo)selected);
+      else
+        ShowSelectedWord(selected.ToString());
 
     }
 

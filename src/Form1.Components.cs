@@ -922,8 +922,8 @@ namespace Vocab1
 			this.studyWordsPanel.Size = new System.Drawing.Size(550, 606);
 			this.studyWordsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.studyWordsPanel.Visible = false;
-			this.studyWordsPanel.Controls.Add(this.WordSearcherLbl);
 			this.studyWordsPanel.Controls.Add(this.label47);
+			this.studyWordsPanel.Controls.Add(this.WordSearcherLbl);
 			this.studyWordsPanel.Controls.Add(this.wordSearchTextBoxForWordStudy);
 			this.studyWordsPanel.Controls.Add(this.WordSearchReturnedListListBoxForWordStudy);
 			this.studyWordsPanel.Controls.Add(this.ShowAllBtn_StudyOnPC);

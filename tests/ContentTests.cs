@@ -288,9 +288,9 @@ namespace Vocab1.Tests
 		[Fact]
 		public void StudyOnThePCShowsWordsNotesAndListContents()
 		{
+			File.WriteAllText(h.DataPath + "NotesDb.txt", "WLST,trip,tips\nWORD,red\nNOTE,verbs,tips\nTEXT,run, jump\nNOTE,nouns,tips/more\nTEXT,sun\n");
 			h.RunMainWindow(delegate(Form1 window)
 			{
-				CreateNote(window, "verbs", "run, jump", "");
 				Harness.Click(window, "gotoStudyWordsPanelBtn");
 				Harness.Get<NumericUpDown>(window, "definitionShowTime").Value = 0;
 				ListBox found = Harness.Get<ListBox>(window, "WordSearchReturnedListListBoxForWordStudy");
@@ -300,6 +300,16 @@ namespace Vocab1.Tests
 				found.SelectedIndex = 0;
 				Assert.Equal(File.ReadAllLines(Util.PCWordFilesPath() + "/red.txt")[3], definition.Text);
 
+				// A folder lists its notes and its lists' words, not its subfolders, under its name.
+				Select(window, "tips");
+				Harness.Click(window, "contextMenuShowContentsItem");
+				Assert.Equal(new object[] {"red", Util.findNoteInfoByName("verbs")}, found.Items.Cast<object>().ToArray());
+				Label heading = Harness.Get<Label>(window, "label47");
+				Assert.True(heading.Visible && heading.Parent.Controls.GetChildIndex(heading) < heading.Parent.Controls.GetChildIndex(Harness.Get<Label>(window, "WordSearcherLbl")));
+				Assert.Equal("tips", heading.Text);
+				found.SelectedIndex = 1;
+				Assert.Equal("run, jump", definition.Text);
+
 				Select(window, "weather");
 				Harness.Click(window, "contextMenuShowContentsItem");
 				Assert.Equal(Words("weather").ToArray(), found.Items.Cast<object>().ToArray());
@@ -308,7 +318,7 @@ namespace Vocab1.Tests
 
 				Select(window, "verbs");
 				Harness.Click(window, "contextMenuShowContentsItem");
-				found.SelectedIndex = 0;
+				Harness.Click(window, "randomBtn");
 				Assert.Equal("run, jump", definition.Text);
 			});
 		}
