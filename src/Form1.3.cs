@@ -341,6 +341,7 @@ namespace Vocab1
 			if (userSelectedNode.Tag != null)
 			{
 				CreateOrEditWordListNameTextBox.Text = userSelectedNode.Text;
+				folderNameForWordlist.Text = wordListBeingEdited.TreeNodeName;
 				wordsOnNewWordListListBox.Items.Clear();
 				foreach(object WordFromTheListBox in wordListBeingEdited.words)
 				{

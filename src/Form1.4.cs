@@ -634,7 +634,8 @@ namespace Vocab1
     private void findWordToEditBtn_Click(object sender, System.EventArgs e)
     {
       string wordname = wordTextBox.Text;
-      string userpath = UserNotes.GetPCWordFilePath(wordname);
+      // Words are saved lowercased, so the lookup is too.
+      string userpath = UserNotes.GetPCWordFilePath(wordname.ToLower());
       if (!System.IO.File.Exists(userpath))
         MessageBox.Show("'" + wordname + "' cannot be found  note: only user made words are available to find and edit");
       else

@@ -110,9 +110,9 @@ namespace Vocab1.Tests
 		{
 			h.RunMainWindow(delegate(Form1 window)
 			{
-				CreateWord(window, "zephyr", "a gentle breeze", "");
+				CreateWord(window, "Zephyr", "a gentle breeze", "");
 				Harness.Click(window, "clearWordEntriesBtn");
-				Harness.Type(window, "wordTextBox", "zephyr");
+				Harness.Type(window, "wordTextBox", "Zephyr");
 				Harness.Click(window, "findWordToEditBtn");
 				Assert.Equal("a gentle breeze", Harness.Get<TextBox>(window, "definitionTextBox").Text);
 			});
@@ -199,16 +199,22 @@ namespace Vocab1.Tests
 		[Fact]
 		public void EditedWordListKeepsWordFilesAnotherListHolds()
 		{
+			File.WriteAllText(h.DataPath + "NotesDb.txt", "WLST,trip,travel\nWORD,sun\n");
 			h.RunMainWindow(delegate(Form1 window)
 			{
 				CreateWord(window, "zephyr", "a gentle breeze", "breezes");
-				Select(window, "breezes");
+				Select(window, "trip");
 				Harness.Click(window, "contextEditMenuItem");
+				Assert.Equal("travel", Harness.Get<TextBox>(window, "folderNameForWordlist").Text);
+				// Edit selected loads the selected list's own folder.
+				Select(window, "breezes");
+				Harness.Click(window, "editExistingWordlist");
 				ListBox chosen = Harness.Get<ListBox>(window, "wordsOnNewWordListListBox");
 				chosen.Items.Remove("zephyr");
 				chosen.Items.Add("rain");
 				Harness.Click(window, "saveChangesToExistingWordListBtn");
 				Assert.Equal(new object[] {"rain"}, Words("breezes").ToArray());
+				Assert.Equal("My StudyToGo", Select(window, "breezes").Parent.Text);
 				Assert.True(File.Exists(h.DataPath + "MyWords/zephyr.txt"));
 
 				Select(window, "MyCreatedWords");
