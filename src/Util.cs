@@ -34,6 +34,9 @@ namespace Vocab1
 			string removePath = Util.PCProgramPath() + "RemoveDrive.exe";
 
 			string driveLetter = findIPodDrive();
+			// An iPod unplugged before the window noticed leaves nothing to eject.
+			if( driveLetter == null )
+				return;
 			// Keeps only the first two characters of the root, for example "E:\" becomes "E:", and
 			// passes that as the helper's argument.
 			driveLetter = driveLetter.Substring(0,2);
@@ -502,6 +505,7 @@ namespace Vocab1
 				{
 					lines[i++] = inFile.ReadLine();
 				}
+				inFile.Close();
 			}
 			return lines;
 		}
@@ -642,7 +646,7 @@ namespace Vocab1
 
 			foreach( String path in files )
 			{
-				WordListNotesZ.Add( Path.GetFileName( path ) );
+				PCNT.Add( Path.GetFileName( path ) );
 			}
 			ArrayList FilesArray = new ArrayList();
 			foreach( string f in PCNT )
@@ -652,14 +656,15 @@ namespace Vocab1
 			
 			ArrayList NoCS = new ArrayList();
 
-			foreach( object o in FilesArray )
+			// PCNT holds the same names, so FilesArray can lose them while PCNT is enumerated.
+			foreach( object o in PCNT )
 			{
 				if( o.ToString().StartsWith( "wl_" ) == true )
 				{
 					FilesArray.Remove(o);
 				}
 			}
-			foreach( object o in FilesArray )
+			foreach( object o in PCNT )
 			{
 				if( o.ToString().StartsWith( "nt_" ) == true )
 				{

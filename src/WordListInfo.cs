@@ -107,7 +107,7 @@ namespace Vocab1
             string filename = topic.GetPCWordFilePath(wordname);
             if (!File.Exists(filename))
             {
-                filename = Util.PCWordFilesPath() + "\\" + wordname + ".txt";
+                filename = Util.PCWordFilesPath() + "\\" + Util.changeHTMLtoNUM(wordname) + ".txt";
                 if (!File.Exists(filename))
                 {
                     System.Windows.Forms.MessageBox.Show("Missing word file: " + filename);

@@ -253,8 +253,14 @@ namespace Vocab1.Tests
 				Harness.Invoke(tree, "OnMouseUp", right);
 				Assert.Null(Util.findNoteInfoByName("nouns"));
 
+				// A word file in MyNotes that no list names goes with the list; notes and listed words stay.
+				CreateNote(window, "kept", "sun", "");
+				File.WriteAllText(h.DataPath + "MyNotes/orphan.txt", "");
+				File.WriteAllText(h.DataPath + "MyNotes/zephyr.txt", "");
 				Select(window, "breezes");
 				Harness.Invoke(window, "WordListTree_KeyUp", null, new KeyEventArgs(Keys.Delete));
+				Assert.False(File.Exists(h.DataPath + "MyNotes/orphan.txt"));
+				Assert.True(File.Exists(h.DataPath + "MyNotes/zephyr.txt") && File.Exists(h.DataPath + "MyNotes/nt_kept.txt"));
 				Select(window, "dorroLin Wordlists");
 				Harness.Click(window, "editDeleteWordlistMenuItem");
 				Assert.Equal("You cannot delete this node", h.LastMessage());

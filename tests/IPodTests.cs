@@ -257,6 +257,10 @@ namespace Vocab1.Tests
 					Assert.False(disconnected.Visible);
 					Assert.Equal("1", onIPod.Text);
 				}
+				// Unplugged before the window has noticed, Eject finds no iPod to eject.
+				Directory.Move(ipod + "IPod_Control", ipod + "IPod_Control.gone");
+				Harness.Click(window, "ejectIpodMenuItem");
+				WaitFor(delegate { return disconnected.Visible; }, "unplugging shows the iPod disconnected");
 			});
 		}
 
