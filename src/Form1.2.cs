@@ -528,8 +528,8 @@ namespace Vocab1
             TreeNode selectedNode = WordListTree.SelectedNode;
             Object tag;
 
-            // Silver nodes and untagged folder nodes only refresh the file count.
-            if (selectedNode.ForeColor == System.Drawing.Color.Silver
+            // No node, silver nodes and untagged folder nodes only refresh the file count.
+            if (selectedNode == null || selectedNode.ForeColor == System.Drawing.Color.Silver
                 || selectedNode.Tag == null)
             {
                 updateLibraryToIPodFileCount();

@@ -167,11 +167,11 @@ namespace Vocab1
 		
 		/// <summary>
 		/// Removes a note, a user wordlist or the contents of a user folder from the tree and from
-		/// UserNotes. The built-in wordlists node is refused by its text.
+		/// UserNotes. The built-in wordlists node is refused by its text; with no node nothing goes.
 		/// </summary>
 		private void deleteNode(TreeNode node)
 		{
-			if (node.Text != BuiltInWordLists.TreeNodeName)
+			if (node == null || node.Text != BuiltInWordLists.TreeNodeName)
 			{
 				if (node != null)
 				{//delete user note or user def word list
@@ -198,11 +198,12 @@ namespace Vocab1
 							if(node != null && node.Tag != null)
 							{
 								// A note is dropped from both collections and its nt_ file is
-								// deleted; that file name is built from the node text.
+								// deleted; that file name is built from the node text as the
+								// note's file was named.
 								UserNotes.NoteContents.Remove(node.Tag);
 								UserNotes.Contents.Remove(node.Tag);
 								deleteParentNodes(node);
-								string thePath = Util.PCMyNotesFilesPath() + "\\nt_" + node.Text + ".txt";
+								string thePath = Util.PCMyNotesFilesPath() + "\\nt_" + Util.changeHTMLtoNUM(node.Text) + ".txt";
 								File.Delete(thePath);
 							}
 						}
@@ -323,7 +324,7 @@ namespace Vocab1
 			foreach (object searchObject in tempConPack1)
 			{
 				// Entries are matched to the deleted node by display text.
-				if (SelectedNode.Text == searchObject.ToString())
+				if (SelectedNode != null && SelectedNode.Text == searchObject.ToString())
 				{
 					contentForIPodListBox.Items.Remove(searchObject);
 				}
@@ -391,7 +392,7 @@ namespace Vocab1
 			else //passes tests
 			{
 				//Some information would be hidden from tree display, so don't allow changes
-				if(CreateOrEditWordListNameTextBox.Text == "MyCreatedWords" && folderNameForWordlist.Text != null)
+				if(CreateOrEditWordListNameTextBox.Text == "MyCreatedWords" && folderNameForWordlist.Text != "")
 				{
 					MessageBox.Show
 						("You can not place 'MyCreatedWords' into a subfolder");
@@ -605,7 +606,7 @@ namespace Vocab1
 
 			foreach (object searchObject in tempConPack1)
 			{
-				if (searchObject.ToString() == userSelectedNode.Text)
+				if (userSelectedNode != null && searchObject.ToString() == userSelectedNode.Text)
 				{
 					contentForIPodListBox.Items.Remove(searchObject);
 				}
@@ -835,7 +836,7 @@ namespace Vocab1
 							UpdateCounts();
 							UserMessage.ShowThenClose("'" + NoteName + "' update.", 700);
 
-							StreamWriter SW1 = new StreamWriter(Util.PCMyNotesFilesPath() + "\\nt_" + NoteName + ".txt", false, System.Text.Encoding.Unicode);
+							StreamWriter SW1 = new StreamWriter(Util.PCMyNotesFilesPath() + "\\nt_" + Util.changeHTMLtoNUM(NoteName) + ".txt", false, System.Text.Encoding.Unicode);
 
 							if(SW1 != null)
 							{

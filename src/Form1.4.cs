@@ -90,24 +90,31 @@ namespace Vocab1
 
     }
     /// <summary>
-    /// Runs on a worker thread but toggles controls created on the UI thread. Six cycles of 350 ms
-    /// hidden and 350 ms shown last about 4.2 seconds, and the controls end visible.
+    /// Runs on a worker thread and toggles the controls on the UI thread, where UpdateCounts also
+    /// rebuilds FlashControls. Six cycles of 350 ms hidden and 350 ms shown last about 4.2
+    /// seconds, and the controls end visible.
     /// </summary>
     private void flashWordCountTextThreadProc()
     {
       for (int i = 0; i < 6; i++)
       {
-        foreach (Control c in FlashControls)
+        Invoke(new MethodInvoker(delegate
         {
-          c.Visible = false;
-        }
+          foreach (Control c in FlashControls)
+          {
+            c.Visible = false;
+          }
+        }));
         Application.DoEvents();
         Thread.Sleep(350);
 
-        foreach (Control c in FlashControls)
+        Invoke(new MethodInvoker(delegate
         {
-          c.Visible = true;
-        }
+          foreach (Control c in FlashControls)
+          {
+            c.Visible = true;
+          }
+        }));
         Application.DoEvents();
         Thread.Sleep(350);
       }
@@ -362,16 +369,15 @@ namespace Vocab1
       }
       else
       {
-        // The progress bar counts down from the entry count, but it is hidden again before the
-        // delete begins, so updateProgress drives a hidden bar.
+        // The progress bar counts down from the entry count while the delete runs.
         int total = Util.countDirectoryEntries(Util.IPodDataPath());
         progressBar1.Maximum = total;
         progressBar1.Step = (-1);
         progressBar1.Value = total;
         progressBar1.Visible = true;
         Util.FileCopyEventHandler x = new Util.FileCopyEventHandler(updateProgress);
-        progressBar1.Visible = false;
         Util.deleteDirectoryContents(Util.IPodDataPath(), x);
+        progressBar1.Visible = false;
         // Refreshes the on-device listing and counts once the device folder is emptied.
         showContentOnIpod(true);
         updateRemoveFromOnFileCount();

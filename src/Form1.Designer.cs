@@ -83,7 +83,8 @@ namespace Vocab1
 
 			if(nTotalItems > 0)
 			{
-				UserNotes.RootNode.Nodes.Add(folderNode);
+				if (folderNode.Parent == null)
+					UserNotes.RootNode.Nodes.Add(folderNode);
 				UserNotes.saveToDisk();
 				PopulateTopicSubTree(UserNotes);
 				UpdateCounts();
@@ -177,7 +178,8 @@ namespace Vocab1
 
 			if (nTotalItems > 0)
 			{
-				UserNotes.RootNode.Nodes.Add(folderNode);
+				if (folderNode.Parent == null)
+					UserNotes.RootNode.Nodes.Add(folderNode);
 				UserNotes.saveToDisk();
 				PopulateTopicSubTree(UserNotes);
 			}
@@ -242,8 +244,7 @@ namespace Vocab1
 
 					if (attempt == 0)
 					{
-						importFromWeb(URL, prompt, treeName, 1);
-						return true;
+						return importFromWeb(URL, prompt, treeName, 1);
 					}
 					else if (attempt > 0)
 					{
@@ -301,7 +302,9 @@ namespace Vocab1
 			Microsoft.Win32.RegistryKey regKey =
 				Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(key, false);
 
-			return ((string)regKey.GetValue(null, null)).Split('"')[1];
+			string command = (string)regKey.GetValue(null, null);
+			regKey.Close();
+			return command.Split('"')[1];
 		}
 
 		/// <summary>

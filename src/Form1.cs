@@ -545,8 +545,8 @@ namespace Vocab1
 		}
 
 		/// <summary>
-		/// This walks the tree below a user folder. cycle increases for each nested user folder
-		/// met, and recursion stops once it reaches 4, which bounds the depth.
+		/// This walks the tree below a user folder. cycle is one more for each level of nested user
+		/// folders, and recursion stops once it reaches 4, which bounds the depth.
 		/// </summary>
 		private void moveFilesToForIpodListBoxTemp(TreeNode node, int cycle)
 		{
@@ -556,11 +556,12 @@ namespace Vocab1
 			{
 				foreach (TreeNode childNode in node.Nodes)
 				{
+					int childCycle = cycle;
 					if (isUserFolderNode(childNode))
-						++cycle;
+						++childCycle;
 					else
 						moveFilesToForIpodListBox(childNode);
-					moveFilesToForIpodListBoxTemp(childNode, cycle);
+					moveFilesToForIpodListBoxTemp(childNode, childCycle);
 				}
 			}
 			else

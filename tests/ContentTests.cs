@@ -234,6 +234,12 @@ namespace Vocab1.Tests
 				Harness.Click(window, "gotoUpdateBtn");
 				Select(window, "verbs");
 				Harness.Click(window, "putOnIpodItem");
+				// With no row selected, the Edit menu's Delete deletes nothing.
+				TreeView tree = Harness.Get<TreeView>(window, "WordListTree");
+				tree.SelectedNode = null;
+				Harness.Click(window, "editDeleteWordlistMenuItem");
+				Assert.Equal(1, Harness.Get<ListBox>(window, "contentForIPodListBox").Items.Count);
+				Select(window, "verbs");
 				Harness.Click(window, "contextDeleteWordlistMenuItem");
 				Assert.False(File.Exists(h.DataPath + "MyNotes/nt_verbs.txt"));
 				Assert.Null(Find(Harness.Get<TreeView>(window, "WordListTree").Nodes, "grammar"));
@@ -243,7 +249,6 @@ namespace Vocab1.Tests
 				// The tree's last row, right-clicked after another row was selected: the tree ends
 				// the click once the menu's Delete has removed the row.
 				CreateNote(window, "nouns", "sun", "");
-				TreeView tree = Harness.Get<TreeView>(window, "WordListTree");
 				Select(window, "breezes");
 				TreeNode last = Find(tree.Nodes, "nouns");
 				MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, last.Bounds.X + 2, last.Bounds.Y + 2, 0);

@@ -108,6 +108,7 @@ namespace Vocab1.Tests
 		[Fact]
 		public void QueueingAddsItemsOnceAndTakingThemOffFollowsTheFileCount()
 		{
+			File.WriteAllText(h.DataPath + "NotesDb.txt", "NOTE,n1,a/b/s1\nTEXT,x\nNOTE,n2,a/b/s2\nTEXT,x\nNOTE,n3,a/b/s3\nTEXT,x\nNOTE,n4,a/b/s4\nTEXT,x\n");
 			h.RunMainWindow(delegate(Form1 window)
 			{
 				ListBox queue = Harness.Get<ListBox>(window, "contentForIPodListBox");
@@ -145,6 +146,9 @@ namespace Vocab1.Tests
 				Harness.Click(window, "button4");
 				Assert.Equal(0, queue.Items.Count);
 				Assert.Equal("0", files.Text);
+				// A user folder queues what each of its subfolders holds.
+				Press(window, "libraryToIpod", Node(window, 1, 0));
+				Assert.Equal("n1,n2,n3,n4", Items(window, "contentForIPodListBox"));
 			});
 		}
 

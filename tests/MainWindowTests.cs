@@ -83,6 +83,9 @@ namespace Vocab1.Tests
 			{
 				TreeView tree = Harness.Get<TreeView>(window, "WordListTree");
 				TreeNode builtInList = tree.Nodes[0].Nodes[0].Nodes[0];
+				// A double-click with no row selected does nothing.
+				tree.SelectedNode = null;
+				Harness.Invoke(window, "WordListTree_DoubleClick", tree, EventArgs.Empty);
 				tree.SelectedNode = tree.Nodes[0].Nodes[0];
 				tree.SelectedNode = builtInList;
 				Assert.Equal(System.Drawing.Color.SlateGray, builtInList.BackColor);
