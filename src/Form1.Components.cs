@@ -578,8 +578,8 @@ namespace Vocab1
 			this.libraryLabel.Size = new System.Drawing.Size(230, 20);
 			this.libraryLabel.Text = "Library";
 			// 
-			// WordListTree: placed so that its rows lie where findSelectedNode (Form1.2.cs) looks for the
-			// row under a right click, 151 pixels below the window's top.
+			// WordListTree: placed so that its rows lie where findSelectedNode (Form1.WordsAndTree.cs)
+			// looks for the row under a right click, 151 pixels below the window's top.
 			// 
 			this.WordListTree.Location = new System.Drawing.Point(8, 122);
 			this.WordListTree.Name = "WordListTree";
