@@ -11,7 +11,7 @@ namespace Vocab1
 	/// </summary>
 	public partial class Form1 : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Panel panel1;
+		private System.Windows.Forms.Panel libraryPanel;
 		private System.Windows.Forms.Label libraryLabel;
 		private System.Windows.Forms.TreeView WordListTree;
 		private System.Windows.Forms.Label notesCountTitle;
@@ -29,7 +29,7 @@ namespace Vocab1
 		private System.Windows.Forms.Label trial1Label;
 		private System.Windows.Forms.LinkLabel refreshLinkLabel;
 		private System.Windows.Forms.LinkLabel linkLabel1;
-		private AxSHDocVw.AxWebBrowser axWebBrowser2;
+		private AxSHDocVw.AxWebBrowser axWebBrowserRHPanel;
 		private AxSHDocVw.AxWebBrowser axWebBrowserHidden;
 		private AxSHDocVw.AxWebBrowser axWebBrowserForImport;
 		private System.Windows.Forms.Panel navigationPanel;
@@ -46,7 +46,7 @@ namespace Vocab1
 		private System.Windows.Forms.Panel createWordListsPanel;
 		private System.Windows.Forms.Panel studyNotesPanel;
 		private System.Windows.Forms.Panel studyWordsPanel;
-		private AxSHDocVw.AxWebBrowser axWebBrowser4;
+		private AxSHDocVw.AxWebBrowser axWebBrowserMainPanel;
 		private System.Windows.Forms.Button refreshBtn;
 		private System.Windows.Forms.Button specialEditionBtn;
 		private System.Windows.Forms.Label forIPodLabel;
@@ -54,7 +54,7 @@ namespace Vocab1
 		private System.Windows.Forms.Button libraryToIpod;
 		private System.Windows.Forms.Button ipodtoLibrary;
 		private System.Windows.Forms.Button removeItemFromFor;
-		private System.Windows.Forms.Button button4;
+		private System.Windows.Forms.Button clearContentForIPodBtn;
 		private System.Windows.Forms.Label filesInForTitle;
 		private System.Windows.Forms.Label numberOfFilesInFor;
 		private System.Windows.Forms.Button UpdateBtn;
@@ -117,7 +117,7 @@ namespace Vocab1
 		private System.Windows.Forms.Label trial4Label;
 		private System.Windows.Forms.LinkLabel HelpBtnCreateNotes;
 		private System.Windows.Forms.Label WordSearcherLbl;
-		private System.Windows.Forms.Label label47;
+		private System.Windows.Forms.Label contentsTitleLabel;
 		private System.Windows.Forms.TextBox wordSearchTextBoxForWordStudy;
 		private System.Windows.Forms.ListBox WordSearchReturnedListListBoxForWordStudy;
 		private System.Windows.Forms.Button ShowAllBtn_StudyOnPC;
@@ -133,12 +133,12 @@ namespace Vocab1
 		private System.Windows.Forms.MenuItem fileMenuItem;
 		private System.Windows.Forms.MenuItem menuItemNewWord;
 		private System.Windows.Forms.MenuItem menuItemNewWordList;
-		private System.Windows.Forms.MenuItem menuItem5;
+		private System.Windows.Forms.MenuItem menuItemNewNote;
 		private System.Windows.Forms.MenuItem fileSeparator1;
 		private System.Windows.Forms.MenuItem menuImportWordlist;
 		private System.Windows.Forms.MenuItem menuImportNotes;
 		private System.Windows.Forms.MenuItem menuImportFromWeb;
-		private System.Windows.Forms.MenuItem menuItem9;
+		private System.Windows.Forms.MenuItem studyNotesToDownloadMenuItem;
 		private System.Windows.Forms.MenuItem fileSeparator2;
 		private System.Windows.Forms.MenuItem menuItem18;
 		private System.Windows.Forms.MenuItem fileSeparator3;
@@ -148,21 +148,21 @@ namespace Vocab1
 		private System.Windows.Forms.MenuItem editDeleteWordlistMenuItem;
 		private System.Windows.Forms.MenuItem openWordListMenuItem;
 		private System.Windows.Forms.MenuItem viewMenuItem;
-		private System.Windows.Forms.MenuItem menuItem6;
-		private System.Windows.Forms.MenuItem menuItem7;
-		private System.Windows.Forms.MenuItem menuItem11;
-		private System.Windows.Forms.MenuItem menuItem10;
-		private System.Windows.Forms.MenuItem menuItem8;
+		private System.Windows.Forms.MenuItem viewMainMenuItem;
+		private System.Windows.Forms.MenuItem viewUpdateIPodMenuItem;
+		private System.Windows.Forms.MenuItem viewCreateWordsMenuItem;
+		private System.Windows.Forms.MenuItem viewCreateWordListsMenuItem;
+		private System.Windows.Forms.MenuItem viewStudyNotesMenuItem;
 		private System.Windows.Forms.MenuItem menuStudyOnPC;
 		private System.Windows.Forms.MenuItem iPodMenuItem;
 		private System.Windows.Forms.MenuItem ejectIpodMenuItem;
-		private System.Windows.Forms.MenuItem menuItem12;
+		private System.Windows.Forms.MenuItem notesCapacityMenuItem;
 		private System.Windows.Forms.MenuItem helpMenuItem;
 		private System.Windows.Forms.MenuItem helpTopicsMenuItem;
 		private System.Windows.Forms.MenuItem onlineHelpMenuItem;
-		private System.Windows.Forms.MenuItem menuItem13;
-		private System.Windows.Forms.MenuItem menuItem14;
-		private System.Windows.Forms.MenuItem helpAbountMenuItem;
+		private System.Windows.Forms.MenuItem faqMenuItem;
+		private System.Windows.Forms.MenuItem viewingOnIPodMenuItem;
+		private System.Windows.Forms.MenuItem helpAboutMenuItem;
 		private System.Windows.Forms.MenuItem contextMenuShowContentsItem;
 		private System.Windows.Forms.MenuItem contextEditMenuItem;
 		private System.Windows.Forms.MenuItem contextDeleteWordlistMenuItem;
@@ -309,7 +309,7 @@ namespace Vocab1
 
 		private void InitializeComponent()
 		{
-			this.panel1 = new System.Windows.Forms.Panel();
+			this.libraryPanel = new System.Windows.Forms.Panel();
 			this.libraryLabel = new System.Windows.Forms.Label();
 			this.WordListTree = new System.Windows.Forms.TreeView();
 			this.notesCountTitle = new System.Windows.Forms.Label();
@@ -327,7 +327,7 @@ namespace Vocab1
 			this.trial1Label = new System.Windows.Forms.Label();
 			this.refreshLinkLabel = new System.Windows.Forms.LinkLabel();
 			this.linkLabel1 = new System.Windows.Forms.LinkLabel();
-			this.axWebBrowser2 = new AxSHDocVw.AxWebBrowser();
+			this.axWebBrowserRHPanel = new AxSHDocVw.AxWebBrowser();
 			this.axWebBrowserHidden = new AxSHDocVw.AxWebBrowser();
 			this.axWebBrowserForImport = new AxSHDocVw.AxWebBrowser();
 			this.navigationPanel = new System.Windows.Forms.Panel();
@@ -344,7 +344,7 @@ namespace Vocab1
 			this.createWordListsPanel = new System.Windows.Forms.Panel();
 			this.studyNotesPanel = new System.Windows.Forms.Panel();
 			this.studyWordsPanel = new System.Windows.Forms.Panel();
-			this.axWebBrowser4 = new AxSHDocVw.AxWebBrowser();
+			this.axWebBrowserMainPanel = new AxSHDocVw.AxWebBrowser();
 			this.refreshBtn = new System.Windows.Forms.Button();
 			this.specialEditionBtn = new System.Windows.Forms.Button();
 			this.forIPodLabel = new System.Windows.Forms.Label();
@@ -352,7 +352,7 @@ namespace Vocab1
 			this.libraryToIpod = new System.Windows.Forms.Button();
 			this.ipodtoLibrary = new System.Windows.Forms.Button();
 			this.removeItemFromFor = new System.Windows.Forms.Button();
-			this.button4 = new System.Windows.Forms.Button();
+			this.clearContentForIPodBtn = new System.Windows.Forms.Button();
 			this.filesInForTitle = new System.Windows.Forms.Label();
 			this.numberOfFilesInFor = new System.Windows.Forms.Label();
 			this.UpdateBtn = new System.Windows.Forms.Button();
@@ -415,7 +415,7 @@ namespace Vocab1
 			this.trial4Label = new System.Windows.Forms.Label();
 			this.HelpBtnCreateNotes = new System.Windows.Forms.LinkLabel();
 			this.WordSearcherLbl = new System.Windows.Forms.Label();
-			this.label47 = new System.Windows.Forms.Label();
+			this.contentsTitleLabel = new System.Windows.Forms.Label();
 			this.wordSearchTextBoxForWordStudy = new System.Windows.Forms.TextBox();
 			this.WordSearchReturnedListListBoxForWordStudy = new System.Windows.Forms.ListBox();
 			this.ShowAllBtn_StudyOnPC = new System.Windows.Forms.Button();
@@ -430,12 +430,12 @@ namespace Vocab1
 			this.fileMenuItem = new System.Windows.Forms.MenuItem();
 			this.menuItemNewWord = new System.Windows.Forms.MenuItem();
 			this.menuItemNewWordList = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.menuItemNewNote = new System.Windows.Forms.MenuItem();
 			this.fileSeparator1 = new System.Windows.Forms.MenuItem();
 			this.menuImportWordlist = new System.Windows.Forms.MenuItem();
 			this.menuImportNotes = new System.Windows.Forms.MenuItem();
 			this.menuImportFromWeb = new System.Windows.Forms.MenuItem();
-			this.menuItem9 = new System.Windows.Forms.MenuItem();
+			this.studyNotesToDownloadMenuItem = new System.Windows.Forms.MenuItem();
 			this.fileSeparator2 = new System.Windows.Forms.MenuItem();
 			this.menuItem18 = new System.Windows.Forms.MenuItem();
 			this.fileSeparator3 = new System.Windows.Forms.MenuItem();
@@ -445,21 +445,21 @@ namespace Vocab1
 			this.editDeleteWordlistMenuItem = new System.Windows.Forms.MenuItem();
 			this.openWordListMenuItem = new System.Windows.Forms.MenuItem();
 			this.viewMenuItem = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
-			this.menuItem11 = new System.Windows.Forms.MenuItem();
-			this.menuItem10 = new System.Windows.Forms.MenuItem();
-			this.menuItem8 = new System.Windows.Forms.MenuItem();
+			this.viewMainMenuItem = new System.Windows.Forms.MenuItem();
+			this.viewUpdateIPodMenuItem = new System.Windows.Forms.MenuItem();
+			this.viewCreateWordsMenuItem = new System.Windows.Forms.MenuItem();
+			this.viewCreateWordListsMenuItem = new System.Windows.Forms.MenuItem();
+			this.viewStudyNotesMenuItem = new System.Windows.Forms.MenuItem();
 			this.menuStudyOnPC = new System.Windows.Forms.MenuItem();
 			this.iPodMenuItem = new System.Windows.Forms.MenuItem();
 			this.ejectIpodMenuItem = new System.Windows.Forms.MenuItem();
-			this.menuItem12 = new System.Windows.Forms.MenuItem();
+			this.notesCapacityMenuItem = new System.Windows.Forms.MenuItem();
 			this.helpMenuItem = new System.Windows.Forms.MenuItem();
 			this.helpTopicsMenuItem = new System.Windows.Forms.MenuItem();
 			this.onlineHelpMenuItem = new System.Windows.Forms.MenuItem();
-			this.menuItem13 = new System.Windows.Forms.MenuItem();
-			this.menuItem14 = new System.Windows.Forms.MenuItem();
-			this.helpAbountMenuItem = new System.Windows.Forms.MenuItem();
+			this.faqMenuItem = new System.Windows.Forms.MenuItem();
+			this.viewingOnIPodMenuItem = new System.Windows.Forms.MenuItem();
+			this.helpAboutMenuItem = new System.Windows.Forms.MenuItem();
 			this.contextMenuShowContentsItem = new System.Windows.Forms.MenuItem();
 			this.contextEditMenuItem = new System.Windows.Forms.MenuItem();
 			this.contextDeleteWordlistMenuItem = new System.Windows.Forms.MenuItem();
@@ -469,19 +469,19 @@ namespace Vocab1
 			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
 			this.SuspendLayout();
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.fileMenuItem, this.editMenuItem, this.viewMenuItem, this.iPodMenuItem, this.helpMenuItem});
-			this.fileMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.menuItemNewWord, this.menuItemNewWordList, this.menuItem5, this.fileSeparator1, this.menuImportWordlist, this.menuImportNotes, this.menuImportFromWeb, this.menuItem9, this.fileSeparator2, this.menuItem18, this.fileSeparator3, this.exitMenuItem});
+			this.fileMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.menuItemNewWord, this.menuItemNewWordList, this.menuItemNewNote, this.fileSeparator1, this.menuImportWordlist, this.menuImportNotes, this.menuImportFromWeb, this.studyNotesToDownloadMenuItem, this.fileSeparator2, this.menuItem18, this.fileSeparator3, this.exitMenuItem});
 			this.editMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.editEditWordlistMenuItem, this.editDeleteWordlistMenuItem, this.openWordListMenuItem});
-			this.viewMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.menuItem6, this.menuItem7, this.menuItem11, this.menuItem10, this.menuItem8, this.menuStudyOnPC});
-			this.iPodMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.ejectIpodMenuItem, this.menuItem12});
-			this.helpMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.helpTopicsMenuItem, this.onlineHelpMenuItem, this.menuItem13, this.menuItem14, this.helpAbountMenuItem});
+			this.viewMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.viewMainMenuItem, this.viewUpdateIPodMenuItem, this.viewCreateWordsMenuItem, this.viewCreateWordListsMenuItem, this.viewStudyNotesMenuItem, this.menuStudyOnPC});
+			this.iPodMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.ejectIpodMenuItem, this.notesCapacityMenuItem});
+			this.helpMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.helpTopicsMenuItem, this.onlineHelpMenuItem, this.faqMenuItem, this.viewingOnIPodMenuItem, this.helpAboutMenuItem});
 			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.contextMenuShowContentsItem, this.contextEditMenuItem, this.contextDeleteWordlistMenuItem, this.putOnIpodItem, this.openWordListContextItem});
 			this.fileMenuItem.Text = "&File";
 			this.menuItemNewWord.Text = "New &Word";
 			this.menuItemNewWord.Click += new System.EventHandler(this.menuItemNewWord_Click);
 			this.menuItemNewWordList.Text = "New Word&list";
 			this.menuItemNewWordList.Click += new System.EventHandler(this.menuItemNewWordList_Click);
-			this.menuItem5.Text = "New &Note";
-			this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click_1);
+			this.menuItemNewNote.Text = "New &Note";
+			this.menuItemNewNote.Click += new System.EventHandler(this.menuItemNewNote_Click);
 			this.fileSeparator1.Text = "-";
 			this.menuImportWordlist.Text = "&Import Wordlists and Notes...";
 			this.menuImportWordlist.Click += new System.EventHandler(this.menuImportWordlist_Click);
@@ -489,8 +489,8 @@ namespace Vocab1
 			this.menuImportNotes.Click += new System.EventHandler(this.menuImportNotes_Click);
 			this.menuImportFromWeb.Text = "Import from the &Web...";
 			this.menuImportFromWeb.Click += new System.EventHandler(this.menuImportFromWeb_Click);
-			this.menuItem9.Text = "Study Notes to &Download";
-			this.menuItem9.Click += new System.EventHandler(this.menuItem9_Click);
+			this.studyNotesToDownloadMenuItem.Text = "Study Notes to &Download";
+			this.studyNotesToDownloadMenuItem.Click += new System.EventHandler(this.studyNotesToDownloadMenuItem_Click);
 			this.fileSeparator2.Text = "-";
 			this.menuItem18.Text = "Enter a &Coupon Code...";
 			this.menuItem18.Click += new System.EventHandler(this.menuItem18_Click);
@@ -505,35 +505,35 @@ namespace Vocab1
 			this.openWordListMenuItem.Text = "&Open Wordlist...";
 			this.openWordListMenuItem.Click += new System.EventHandler(this.openWordListMenuItem_Click);
 			this.viewMenuItem.Text = "&View";
-			this.menuItem6.Text = "&Main";
-			this.menuItem6.Click += new System.EventHandler(this.menuItem6_Click);
-			this.menuItem7.Text = "&Update iPod";
-			this.menuItem7.Click += new System.EventHandler(this.menuItem7_Click);
-			this.menuItem11.Text = "Create &Words";
-			this.menuItem11.Click += new System.EventHandler(this.menuItem11_Click);
-			this.menuItem10.Text = "Create Word&lists";
-			this.menuItem10.Click += new System.EventHandler(this.menuItem10_Click);
-			this.menuItem8.Text = "Study &Notes";
-			this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
+			this.viewMainMenuItem.Text = "&Main";
+			this.viewMainMenuItem.Click += new System.EventHandler(this.viewMainMenuItem_Click);
+			this.viewUpdateIPodMenuItem.Text = "&Update iPod";
+			this.viewUpdateIPodMenuItem.Click += new System.EventHandler(this.viewUpdateIPodMenuItem_Click);
+			this.viewCreateWordsMenuItem.Text = "Create &Words";
+			this.viewCreateWordsMenuItem.Click += new System.EventHandler(this.viewCreateWordsMenuItem_Click);
+			this.viewCreateWordListsMenuItem.Text = "Create Word&lists";
+			this.viewCreateWordListsMenuItem.Click += new System.EventHandler(this.viewCreateWordListsMenuItem_Click);
+			this.viewStudyNotesMenuItem.Text = "Study &Notes";
+			this.viewStudyNotesMenuItem.Click += new System.EventHandler(this.viewStudyNotesMenuItem_Click);
 			this.menuStudyOnPC.Text = "Study on the &PC";
 			this.menuStudyOnPC.Click += new System.EventHandler(this.menuStudyOnPC_Click);
 			this.iPodMenuItem.Text = "&iPod";
 			this.ejectIpodMenuItem.Enabled = false;
 			this.ejectIpodMenuItem.Text = "&Eject iPod";
 			this.ejectIpodMenuItem.Click += new System.EventHandler(this.ejectIpodMenuItem_Click);
-			this.menuItem12.Text = "iPod Notes &Capacity...";
-			this.menuItem12.Click += new System.EventHandler(this.menuItem12_Click);
+			this.notesCapacityMenuItem.Text = "iPod Notes &Capacity...";
+			this.notesCapacityMenuItem.Click += new System.EventHandler(this.notesCapacityMenuItem_Click);
 			this.helpMenuItem.Text = "&Help";
 			this.helpTopicsMenuItem.Text = "Help &Topics";
-			this.helpTopicsMenuItem.Click += new System.EventHandler(this.menuItem14_Click_1);
+			this.helpTopicsMenuItem.Click += new System.EventHandler(this.helpTopicsMenuItem_Click);
 			this.onlineHelpMenuItem.Text = "&Online Help";
 			this.onlineHelpMenuItem.Click += new System.EventHandler(this.onlineHelpMenuItem_Click);
-			this.menuItem13.Text = "&FAQ";
-			this.menuItem13.Click += new System.EventHandler(this.menuItem13_Click);
-			this.menuItem14.Text = "Viewing on the &iPod";
-			this.menuItem14.Click += new System.EventHandler(this.menuItem14_Click);
-			this.helpAbountMenuItem.Text = "&About";
-			this.helpAbountMenuItem.Click += new System.EventHandler(this.helpAbountMenuItem_Click);
+			this.faqMenuItem.Text = "&FAQ";
+			this.faqMenuItem.Click += new System.EventHandler(this.faqMenuItem_Click);
+			this.viewingOnIPodMenuItem.Text = "Viewing on the &iPod";
+			this.viewingOnIPodMenuItem.Click += new System.EventHandler(this.viewingOnIPodMenuItem_Click);
+			this.helpAboutMenuItem.Text = "&About";
+			this.helpAboutMenuItem.Click += new System.EventHandler(this.helpAboutMenuItem_Click);
 			this.contextMenuShowContentsItem.Text = "&Show Contents";
 			this.contextMenuShowContentsItem.Click += new System.EventHandler(this.contextMenuShowContentsItem_Click);
 			this.contextEditMenuItem.Text = "&Edit";
@@ -547,29 +547,29 @@ namespace Vocab1
 			this.editMenuItem.Popup += new System.EventHandler(this.updateEditMenu);
 			this.contextMenu1.Popup += new System.EventHandler(this.updateMenus);
 			// 
-			// panel1
+			// libraryPanel
 			// 
-			this.panel1.Location = new System.Drawing.Point(0, 0);
-			this.panel1.Name = "panel1";
-			this.panel1.Size = new System.Drawing.Size(250, 640);
-			this.panel1.Dock = System.Windows.Forms.DockStyle.Left;
-			this.panel1.Controls.Add(this.libraryLabel);
-			this.panel1.Controls.Add(this.WordListTree);
-			this.panel1.Controls.Add(this.notesCountTitle);
-			this.panel1.Controls.Add(this.numberOfNotesLabel);
-			this.panel1.Controls.Add(this.wordListsCountTitle);
-			this.panel1.Controls.Add(this.numberOfWordListsLabel);
-			this.panel1.Controls.Add(this.wordsCountTitle);
-			this.panel1.Controls.Add(this.numberOfWordsLabel);
-			this.panel1.Controls.Add(this.capacityTitle);
-			this.panel1.Controls.Add(this.totalAvailableNotesLabel);
-			this.panel1.Controls.Add(this.ipodIconInImage);
-			this.panel1.Controls.Add(this.ipodDisconnected);
-			this.panel1.Controls.Add(this.ipodEjectBtn);
-			this.panel1.Controls.Add(this.ejectLabel);
-			this.panel1.Controls.Add(this.trial1Label);
-			this.panel1.Controls.Add(this.refreshLinkLabel);
-			this.panel1.Controls.Add(this.linkLabel1);
+			this.libraryPanel.Location = new System.Drawing.Point(0, 0);
+			this.libraryPanel.Name = "libraryPanel";
+			this.libraryPanel.Size = new System.Drawing.Size(250, 640);
+			this.libraryPanel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.libraryPanel.Controls.Add(this.libraryLabel);
+			this.libraryPanel.Controls.Add(this.WordListTree);
+			this.libraryPanel.Controls.Add(this.notesCountTitle);
+			this.libraryPanel.Controls.Add(this.numberOfNotesLabel);
+			this.libraryPanel.Controls.Add(this.wordListsCountTitle);
+			this.libraryPanel.Controls.Add(this.numberOfWordListsLabel);
+			this.libraryPanel.Controls.Add(this.wordsCountTitle);
+			this.libraryPanel.Controls.Add(this.numberOfWordsLabel);
+			this.libraryPanel.Controls.Add(this.capacityTitle);
+			this.libraryPanel.Controls.Add(this.totalAvailableNotesLabel);
+			this.libraryPanel.Controls.Add(this.ipodIconInImage);
+			this.libraryPanel.Controls.Add(this.ipodDisconnected);
+			this.libraryPanel.Controls.Add(this.ipodEjectBtn);
+			this.libraryPanel.Controls.Add(this.ejectLabel);
+			this.libraryPanel.Controls.Add(this.trial1Label);
+			this.libraryPanel.Controls.Add(this.refreshLinkLabel);
+			this.libraryPanel.Controls.Add(this.linkLabel1);
 			// 
 			// libraryLabel
 			// 
@@ -702,14 +702,14 @@ namespace Vocab1
 			this.linkLabel1.Text = "Purchase dorroLin";
 			this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
 			// 
-			// axWebBrowser2
+			// axWebBrowserRHPanel
 			// 
-			this.axWebBrowser2.Location = new System.Drawing.Point(0, 0);
-			this.axWebBrowser2.Name = "axWebBrowser2";
-			this.axWebBrowser2.Size = new System.Drawing.Size(200, 640);
-			this.axWebBrowser2.Dock = System.Windows.Forms.DockStyle.Right;
-			this.axWebBrowser2.BeforeNavigate2 += new AxSHDocVw.DWebBrowserEvents2_BeforeNavigate2EventHandler(this.axWebBrowser2_BeforeNavigate2);
-			this.axWebBrowser2.NavigateError += new AxSHDocVw.DWebBrowserEvents2_NavigateErrorEventHandler(this.rhpanel_navError);
+			this.axWebBrowserRHPanel.Location = new System.Drawing.Point(0, 0);
+			this.axWebBrowserRHPanel.Name = "axWebBrowserRHPanel";
+			this.axWebBrowserRHPanel.Size = new System.Drawing.Size(200, 640);
+			this.axWebBrowserRHPanel.Dock = System.Windows.Forms.DockStyle.Right;
+			this.axWebBrowserRHPanel.BeforeNavigate2 += new AxSHDocVw.DWebBrowserEvents2_BeforeNavigate2EventHandler(this.axWebBrowserRHPanel_BeforeNavigate2);
+			this.axWebBrowserRHPanel.NavigateError += new AxSHDocVw.DWebBrowserEvents2_NavigateErrorEventHandler(this.rhpanel_navError);
 			// 
 			// axWebBrowserHidden
 			// 
@@ -812,7 +812,7 @@ namespace Vocab1
 			this.mainpanel.Name = "mainpanel";
 			this.mainpanel.Size = new System.Drawing.Size(550, 606);
 			this.mainpanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.mainpanel.Controls.Add(this.axWebBrowser4);
+			this.mainpanel.Controls.Add(this.axWebBrowserMainPanel);
 			this.mainpanel.Controls.Add(this.refreshBtn);
 			this.mainpanel.Controls.Add(this.specialEditionBtn);
 			// 
@@ -828,7 +828,7 @@ namespace Vocab1
 			this.UpdatePanel.Controls.Add(this.libraryToIpod);
 			this.UpdatePanel.Controls.Add(this.ipodtoLibrary);
 			this.UpdatePanel.Controls.Add(this.removeItemFromFor);
-			this.UpdatePanel.Controls.Add(this.button4);
+			this.UpdatePanel.Controls.Add(this.clearContentForIPodBtn);
 			this.UpdatePanel.Controls.Add(this.filesInForTitle);
 			this.UpdatePanel.Controls.Add(this.numberOfFilesInFor);
 			this.UpdatePanel.Controls.Add(this.UpdateBtn);
@@ -922,7 +922,7 @@ namespace Vocab1
 			this.studyWordsPanel.Size = new System.Drawing.Size(550, 606);
 			this.studyWordsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.studyWordsPanel.Visible = false;
-			this.studyWordsPanel.Controls.Add(this.label47);
+			this.studyWordsPanel.Controls.Add(this.contentsTitleLabel);
 			this.studyWordsPanel.Controls.Add(this.WordSearcherLbl);
 			this.studyWordsPanel.Controls.Add(this.wordSearchTextBoxForWordStudy);
 			this.studyWordsPanel.Controls.Add(this.WordSearchReturnedListListBoxForWordStudy);
@@ -934,13 +934,13 @@ namespace Vocab1
 			this.studyWordsPanel.Controls.Add(this.wordStudyDefinitionLabel);
 			this.studyWordsPanel.Controls.Add(this.HelpBtnStudyOnPC);
 			// 
-			// axWebBrowser4
+			// axWebBrowserMainPanel
 			// 
-			this.axWebBrowser4.Location = new System.Drawing.Point(8, 8);
-			this.axWebBrowser4.Name = "axWebBrowser4";
-			this.axWebBrowser4.Size = new System.Drawing.Size(530, 520);
-			this.axWebBrowser4.DownloadComplete += new System.EventHandler(this.mainpanel_do);
-			this.axWebBrowser4.NavigateError += new AxSHDocVw.DWebBrowserEvents2_NavigateErrorEventHandler(this.mainpanel_naverror);
+			this.axWebBrowserMainPanel.Location = new System.Drawing.Point(8, 8);
+			this.axWebBrowserMainPanel.Name = "axWebBrowserMainPanel";
+			this.axWebBrowserMainPanel.Size = new System.Drawing.Size(530, 520);
+			this.axWebBrowserMainPanel.DownloadComplete += new System.EventHandler(this.mainpanel_do);
+			this.axWebBrowserMainPanel.NavigateError += new AxSHDocVw.DWebBrowserEvents2_NavigateErrorEventHandler(this.mainpanel_naverror);
 			// 
 			// refreshBtn
 			// 
@@ -948,7 +948,7 @@ namespace Vocab1
 			this.refreshBtn.Name = "refreshBtn";
 			this.refreshBtn.Size = new System.Drawing.Size(100, 26);
 			this.refreshBtn.Text = "Refresh";
-			this.refreshBtn.Click += new System.EventHandler(this.button1_Click_1);
+			this.refreshBtn.Click += new System.EventHandler(this.refreshBtn_Click);
 			// 
 			// specialEditionBtn
 			// 
@@ -998,13 +998,13 @@ namespace Vocab1
 			this.removeItemFromFor.Text = "Remove selected";
 			this.removeItemFromFor.Click += new System.EventHandler(this.removeItemFromFor_Click);
 			// 
-			// button4
+			// clearContentForIPodBtn
 			// 
-			this.button4.Location = new System.Drawing.Point(136, 312);
-			this.button4.Name = "button4";
-			this.button4.Size = new System.Drawing.Size(122, 24);
-			this.button4.Text = "Clear";
-			this.button4.Click += new System.EventHandler(this.button4_Click);
+			this.clearContentForIPodBtn.Location = new System.Drawing.Point(136, 312);
+			this.clearContentForIPodBtn.Name = "clearContentForIPodBtn";
+			this.clearContentForIPodBtn.Size = new System.Drawing.Size(122, 24);
+			this.clearContentForIPodBtn.Text = "Clear";
+			this.clearContentForIPodBtn.Click += new System.EventHandler(this.clearContentForIPodBtn_Click);
 			// 
 			// filesInForTitle
 			// 
@@ -1232,7 +1232,7 @@ namespace Vocab1
 			this.compileWordsBtn.Size = new System.Drawing.Size(80, 24);
 			this.compileWordsBtn.Text = "Compile";
 			this.compileWordsBtn.Visible = false;
-			this.compileWordsBtn.Click += new System.EventHandler(this.button1_Click);
+			this.compileWordsBtn.Click += new System.EventHandler(this.compileWordsBtn_Click);
 			// 
 			// wordgenerateBtn
 			// 
@@ -1474,12 +1474,12 @@ namespace Vocab1
 			this.WordSearcherLbl.Size = new System.Drawing.Size(200, 18);
 			this.WordSearcherLbl.Text = "Search words:";
 			// 
-			// label47
+			// contentsTitleLabel
 			// 
-			this.label47.Location = new System.Drawing.Point(8, 8);
-			this.label47.Name = "label47";
-			this.label47.Size = new System.Drawing.Size(200, 18);
-			this.label47.Visible = false;
+			this.contentsTitleLabel.Location = new System.Drawing.Point(8, 8);
+			this.contentsTitleLabel.Name = "contentsTitleLabel";
+			this.contentsTitleLabel.Size = new System.Drawing.Size(200, 18);
+			this.contentsTitleLabel.Visible = false;
 			// 
 			// wordSearchTextBoxForWordStudy
 			// 
@@ -1559,8 +1559,8 @@ namespace Vocab1
 			this.ClientSize = new System.Drawing.Size(1000, 640);
 			this.Controls.Add(this.panelHolder);
 			this.Controls.Add(this.navigationPanel);
-			this.Controls.Add(this.axWebBrowser2);
-			this.Controls.Add(this.panel1);
+			this.Controls.Add(this.axWebBrowserRHPanel);
+			this.Controls.Add(this.libraryPanel);
 			this.Controls.Add(this.axWebBrowserHidden);
 			this.Controls.Add(this.axWebBrowserForImport);
 			this.Menu = this.mainMenu1;

@@ -189,7 +189,7 @@ namespace Vocab1
 
 		private void mainpanel_do(object sender, System.EventArgs e)
 		{
-			mshtml.HTMLDocumentClass doc = (mshtml.HTMLDocumentClass)(object)axWebBrowser4.Document;
+			mshtml.HTMLDocumentClass doc = (mshtml.HTMLDocumentClass)(object)axWebBrowserMainPanel.Document;
 
 			//Don't call ImportFromString() if ImportFromWeb() is already doing so
 			if (doc == null || ImportingFromWeb)
@@ -198,7 +198,7 @@ namespace Vocab1
 			if (doc.body != null && doc.body.innerText != null && doc.body.innerText.StartsWith("#dorrolin"))
 			{
 				string s = doc.body.innerText;
-				this.axWebBrowser4.GoBack();
+				this.axWebBrowserMainPanel.GoBack();
 
 				System.IO.StringReader sr = new System.IO.StringReader(s);
 				string topName = sr.ReadLine();
@@ -361,7 +361,7 @@ namespace Vocab1
 			WordSearchReturnedListListBoxForWordStudy.Items.Clear();
 		
 			WordSearcherLbl.Visible = true;
-			label47.Visible = false;
+			contentsTitleLabel.Visible = false;
 			wordSearchTextBoxForWordStudy.Visible = true;
 
 			wordSearchTextBoxForWordStudy.Text = "";
@@ -380,8 +380,8 @@ namespace Vocab1
 
 			System.Threading.Thread.Sleep(100);
 			Application.DoEvents();
-			if (panel1.Height > 549)
-				panel1.Height = 549;
+			if (libraryPanel.Height > 549)
+				libraryPanel.Height = 549;
 
 		}
 
@@ -517,10 +517,10 @@ namespace Vocab1
 
 		}
 
-		private void menuItem9_Click(object sender, EventArgs e)
+		private void studyNotesToDownloadMenuItem_Click(object sender, EventArgs e)
 		{
 			backToMainBtn_Click(sender, e);
-			axWebBrowser4.Navigate("http://www.dorrolin.example/dorrolin/ImportStudyNotes.aspx");
+			axWebBrowserMainPanel.Navigate("http://www.dorrolin.example/dorrolin/ImportStudyNotes.aspx");
 
 		}
 

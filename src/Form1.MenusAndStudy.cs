@@ -423,8 +423,8 @@ namespace Vocab1
         if (!studyWordsPanel.Visible)
           showStudyWordsPanel(false, false);
 
-        label47.Visible = true;
-        label47.Text = myNode.Text;
+        contentsTitleLabel.Visible = true;
+        contentsTitleLabel.Text = myNode.Text;
 
 
         wordSearchTextBoxForWordStudy.Clear();
@@ -461,8 +461,8 @@ namespace Vocab1
             if (!studyWordsPanel.Visible)
               showStudyWordsPanel(false, false);
 
-            label47.Visible = true;
-            label47.Text = info.GetName();
+            contentsTitleLabel.Visible = true;
+            contentsTitleLabel.Text = info.GetName();
 
 
             wordSearchTextBoxForWordStudy.Clear();
@@ -479,8 +479,8 @@ namespace Vocab1
             if (!studyWordsPanel.Visible)
               showStudyWordsPanel(false, false);
 
-            label47.Visible = true;
-            label47.Text = info.GetName();
+            contentsTitleLabel.Visible = true;
+            contentsTitleLabel.Text = info.GetName();
 
 
             wordSearchTextBoxForWordStudy.Clear();
@@ -517,7 +517,7 @@ namespace Vocab1
 
     }
 
-    private void helpAbountMenuItem_Click(object sender, System.EventArgs e)
+    private void helpAboutMenuItem_Click(object sender, System.EventArgs e)
     {
 
       About ab = new About();
@@ -530,7 +530,7 @@ namespace Vocab1
 
 
 
-    private void button1_Click(object sender, System.EventArgs e)
+    private void compileWordsBtn_Click(object sender, System.EventArgs e)
     {
 
 
@@ -584,28 +584,28 @@ namespace Vocab1
 
     }
 
-    private void menuItem6_Click(object sender, System.EventArgs e)
+    private void viewMainMenuItem_Click(object sender, System.EventArgs e)
     {
       backToMainBtn_Click(sender, e);
     }
 
-    private void menuItem7_Click(object sender, System.EventArgs e)
+    private void viewUpdateIPodMenuItem_Click(object sender, System.EventArgs e)
     {
       gotoUpdateBtn_Click(sender, e);
     }
 
-    private void menuItem8_Click(object sender, System.EventArgs e)
+    private void viewStudyNotesMenuItem_Click(object sender, System.EventArgs e)
     {
       goToStudyNotesPanelBtn_Click(sender, e);
     }
 
-    private void menuItem10_Click(object sender, System.EventArgs e)
+    private void viewCreateWordListsMenuItem_Click(object sender, System.EventArgs e)
     {
       goToCreateWordListsBtn_Click(sender, e);
 
     }
 
-    private void menuItem11_Click(object sender, System.EventArgs e)
+    private void viewCreateWordsMenuItem_Click(object sender, System.EventArgs e)
     {
       gotoCreateBtn_Click(sender, e);
     }
@@ -617,12 +617,12 @@ namespace Vocab1
       ipodEjectBtn_Click(sender, e);
     }
 
-    private void menuItem5_Click_1(object sender, System.EventArgs e)
+    private void menuItemNewNote_Click(object sender, System.EventArgs e)
     {
       goToStudyNotesPanelBtn_Click(sender, e);
     }
 
-    private void menuItem12_Click(object sender, System.EventArgs e)
+    private void notesCapacityMenuItem_Click(object sender, System.EventArgs e)
     {
       userinfodialog2 user = new userinfodialog2();
       user.ShowDialog(this);
@@ -632,7 +632,7 @@ namespace Vocab1
 
     }
 
-    private void axWebBrowser4_Enter(object sender, System.EventArgs e)
+    private void axWebBrowserMainPanel_Enter(object sender, System.EventArgs e)
     {
 
     }
@@ -708,7 +708,7 @@ namespace Vocab1
       gotNavFail = true;
     }
 
-    private void button1_Click_1(object sender, System.EventArgs e)
+    private void refreshBtn_Click(object sender, System.EventArgs e)
     {
       updateWebPages(true);
     }
@@ -727,7 +727,7 @@ namespace Vocab1
 
     private void rhpanel_navError(object sender, AxSHDocVw.DWebBrowserEvents2_NavigateErrorEvent e)
     {
-      string text = axWebBrowser2.FullName;
+      string text = axWebBrowserRHPanel.FullName;
 
       displayLocal();
     }
@@ -757,7 +757,7 @@ namespace Vocab1
       openInDefaultBrowser(createRequestURL("http://www.vendor.example/app/onlinehelppage.htm"));
     }
 
-    private void menuItem13_Click(object sender, System.EventArgs e)
+    private void faqMenuItem_Click(object sender, System.EventArgs e)
     {
       openInDefaultBrowser(createRequestURL("http://www.vendor.example/app/faq.htm"));
 
@@ -775,13 +775,13 @@ namespace Vocab1
 
 
 
-    private void menuItem14_Click(object sender, System.EventArgs e)
+    private void viewingOnIPodMenuItem_Click(object sender, System.EventArgs e)
     {
       MessageBox.Show(" To view your Notes and Words on your iPod restore the ipod to the main menu, click on Extras, click on Notes, click on dorroLin");
 
     }
 
-    private void menuItem14_Click_1(object sender, System.EventArgs e)
+    private void helpTopicsMenuItem_Click(object sender, System.EventArgs e)
     {
       string s = Util.PCProgramPath() + "HelpFiles\\HelpTopics.htm";
 
@@ -789,7 +789,7 @@ namespace Vocab1
 
     }
 
-    private void axWebBrowser2_BeforeNavigate2
+    private void axWebBrowserRHPanel_BeforeNavigate2
       (object sender, AxSHDocVw.DWebBrowserEvents2_BeforeNavigate2Event e)
     {
       //Load links in external browser if clicked

@@ -601,7 +601,7 @@ namespace Vocab1
         {
         }
 
-        private void button4_Click(object sender, System.EventArgs e)
+        private void clearContentForIPodBtn_Click(object sender, System.EventArgs e)
         {
             contentForIPodListBox.Items.Clear();
             updateLibraryToIPodFileCount();

@@ -124,7 +124,7 @@ namespace Vocab1
 				return;
 			string url = Util.PCWebFilesPath() + "rhpanel.htm";
 			object missing = Missing.Value;
-			axWebBrowser2.Navigate(url, ref missing, ref missing, ref missing, ref missing);
+			axWebBrowserRHPanel.Navigate(url, ref missing, ref missing, ref missing, ref missing);
 			string mainPage = "mainpanel.htm";
 			// Trial licences get the trial main page instead of the normal one.
 			if (InputSerialNumber.IsLicForTrial())
@@ -132,7 +132,7 @@ namespace Vocab1
 			if (!doExit)
 			{
 				url = Util.PCWebFilesPath() + mainPage;
-				axWebBrowser4.Navigate(url, ref missing, ref missing, ref missing, ref missing);
+				axWebBrowserMainPanel.Navigate(url, ref missing, ref missing, ref missing, ref missing);
 			}
 			currentContentIsLocal = true;
 			// Clearing this flag after showing local pages makes the next non-forced check consult
@@ -150,7 +150,7 @@ namespace Vocab1
 				if (currentContentIsLocal || force)
 				{
 					object missing = Missing.Value;
-					axWebBrowser2.Navigate("http://www.dorrolin.example/dorrolin/about2.aspx", ref missing, ref missing, ref missing, ref missing);
+					axWebBrowserRHPanel.Navigate("http://www.dorrolin.example/dorrolin/about2.aspx", ref missing, ref missing, ref missing, ref missing);
 					StreamReader serialReader = new StreamReader(Util.PCSerialNumberPath());
 					string serialNumber = serialReader.ReadLine();
 					serialReader.Close();
@@ -169,7 +169,7 @@ namespace Vocab1
 					// A trial licence overrides any partner page.
 					if (InputSerialNumber.IsLicForTrial())
 						mainPage = "mainpaneltrial.aspx";
-					axWebBrowser4.Navigate(createRequestURL("http://www.dorrolin.example/dorrolin/" + mainPage), ref missing, ref missing, ref missing, ref missing);
+					axWebBrowserMainPanel.Navigate(createRequestURL("http://www.dorrolin.example/dorrolin/" + mainPage), ref missing, ref missing, ref missing, ref missing);
 					currentContentIsLocal = false;
 				}
 			}
@@ -228,7 +228,7 @@ namespace Vocab1
 			putOnIpodItem.Enabled = false;
 			openWordListMenuItem.Enabled = false;
 			updateWebPages(false);
-			label47.Visible = false;
+			contentsTitleLabel.Visible = false;
 			wordTextBox.Focus();
 		}
 
@@ -248,7 +248,7 @@ namespace Vocab1
 			studyWordsPanel.Visible = false;
 			putOnIpodItem.Enabled = false;
 			openWordListMenuItem.Enabled = false;
-			label47.Visible = false;
+			contentsTitleLabel.Visible = false;
 			studyNotesCreatorTitleTextBox.Text = null;
 			noteEntryTextBox.Text = null;
 			if (updateAds)
@@ -268,7 +268,7 @@ namespace Vocab1
 			putOnIpodItem.Enabled = false;
 			openWordListMenuItem.Enabled = false;
 			updateWebPages(false);
-			label47.Visible = false;
+			contentsTitleLabel.Visible = false;
 		}
 
 		private void showCreateWordListsPanel(bool updateAds)
@@ -279,7 +279,7 @@ namespace Vocab1
 			UpdatePanel.Visible = false;
 			createWordsPanel.Visible = false;
 			studyNotesPanel.Visible = false;
-			label47.Visible = false;
+			contentsTitleLabel.Visible = false;
 			studyWordsPanel.Visible = false;
 			putOnIpodItem.Enabled = false;
 			openWordListMenuItem.Enabled = true;
@@ -311,7 +311,7 @@ namespace Vocab1
 			wordStudyDefinitionLabel.Text = " ";
 			wordNameStudyDefinitionLabel.Text = " ";
 			wordSearchTextBoxForWordStudy.Visible = true;
-			label47.Visible = false;
+			contentsTitleLabel.Visible = false;
 			WordSearchReturnedListListBoxForWordStudy.Items.Clear();
 			if (addWords)
 			{

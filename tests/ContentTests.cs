@@ -321,7 +321,7 @@ namespace Vocab1.Tests
 				Select(window, "tips");
 				Harness.Click(window, "contextMenuShowContentsItem");
 				Assert.Equal(new object[] {"red", Util.findNoteInfoByName("verbs")}, found.Items.Cast<object>().ToArray());
-				Label heading = Harness.Get<Label>(window, "label47");
+				Label heading = Harness.Get<Label>(window, "contentsTitleLabel");
 				Assert.True(heading.Visible && heading.Parent.Controls.GetChildIndex(heading) < heading.Parent.Controls.GetChildIndex(Harness.Get<Label>(window, "WordSearcherLbl")));
 				Assert.Equal("tips", heading.Text);
 				found.SelectedIndex = 1;

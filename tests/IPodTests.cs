@@ -82,7 +82,7 @@ namespace Vocab1.Tests
 				Harness.Get<NumericUpDown>(dialog, "CapacityUpDown").Value = capacity;
 				Harness.Click(dialog, "OKBtn");
 			});
-			Harness.Click(window, "menuItem12");
+			Harness.Click(window, "notesCapacityMenuItem");
 		}
 
 		private void AssertRefused(Form1 window, string message, params string[] buttons)
@@ -143,7 +143,7 @@ namespace Vocab1.Tests
 				Assert.Equal(0, queue.Items.Count);
 				Assert.Equal("0", files.Text);
 				Press(window, "libraryToIpod", Node(window, 0, 0));
-				Harness.Click(window, "button4");
+				Harness.Click(window, "clearContentForIPodBtn");
 				Assert.Equal(0, queue.Items.Count);
 				Assert.Equal("0", files.Text);
 				// A user folder queues what each of its subfolders holds.
@@ -193,7 +193,7 @@ namespace Vocab1.Tests
 				Harness.Click(window, "gotoUpdateBtn");
 				Press(window, "libraryToIpod", Node(window, 0, 0, 0));
 				Harness.Click(window, "UpdateBtn");
-				Harness.Click(window, "button4");
+				Harness.Click(window, "clearContentForIPodBtn");
 				Press(window, "libraryToIpod", Node(window, 0, 0, 1));
 				Harness.Click(window, "addContentsToIpodBtn");
 				Assert.Equal("animals,colors", Items(window, "ipodContentsListBox"));
@@ -201,7 +201,7 @@ namespace Vocab1.Tests
 				Assert.True(File.Exists(Data + "wl_animals.txt") && File.Exists(Data + "cat.txt"));
 				Assert.Equal("12", Harness.Get<Label>(window, "numberOfFilesInOn").Text);
 				// With nothing queued, neither changes the iPod.
-				Harness.Click(window, "button4");
+				Harness.Click(window, "clearContentForIPodBtn");
 				AssertRefused(window, "You have not selected any items to put on the iPod", "UpdateBtn", "addContentsToIpodBtn");
 				Assert.Equal("animals,colors", Items(window, "ipodContentsListBox"));
 				h.Messages.Clear();
@@ -282,7 +282,7 @@ namespace Vocab1.Tests
 					box.Value = 7;
 					Harness.Click(dialog, "CancelBtn");
 				});
-				Harness.Click(window, "menuItem12");
+				Harness.Click(window, "notesCapacityMenuItem");
 				Assert.Equal(1000, shown);
 				Assert.Equal("1000", h.Read("userinfo.txt"));
 

@@ -106,7 +106,7 @@ namespace Vocab1.Tests
 				Assert.Equal("You cannot export dorroLin Wordlists", h.LastMessage());
 				Assert.False(File.Exists(export));
 
-				Harness.Click(window, "button4");
+				Harness.Click(window, "clearContentForIPodBtn");
 				AnswerFile(h, export);
 				Harness.Click(window, "ExportBtn");
 				Assert.Equal("You have not selected any items to put on the iPod", h.LastMessage());
@@ -246,14 +246,14 @@ namespace Vocab1.Tests
 			File.WriteAllText(h.DataPath + "serialnumber.txt", "ICNWE-12345-67890\n");
 			h.RunMainWindow(delegate(Form1 window)
 			{
-				Assert.Equal(Harness.LocalPage("mainpanel.htm"), Harness.Page(Harness.Get<object>(window, "axWebBrowser4")));
-				Assert.Equal(Harness.LocalPage("rhpanel.htm"), Harness.Page(Harness.Get<object>(window, "axWebBrowser2")));
+				Assert.Equal(Harness.LocalPage("mainpanel.htm"), Harness.Page(Harness.Get<object>(window, "axWebBrowserMainPanel")));
+				Assert.Equal(Harness.LocalPage("rhpanel.htm"), Harness.Page(Harness.Get<object>(window, "axWebBrowserRHPanel")));
 
 				int checks = Harness.Get<int>(window, "ConnectionCheckCount");
 				Harness.Click(window, "refreshBtn");
 				ClickLink(window, "refreshLinkLabel");
 				Assert.Equal(checks + 2, Harness.Get<int>(window, "ConnectionCheckCount"));
-				Assert.Equal(Harness.LocalPage("rhpanel.htm"), Harness.Page(Harness.Get<object>(window, "axWebBrowser2")));
+				Assert.Equal(Harness.LocalPage("rhpanel.htm"), Harness.Page(Harness.Get<object>(window, "axWebBrowserRHPanel")));
 
 				// {checks made, minutes since the last, expected}
 				double[][] rules = {
@@ -274,7 +274,7 @@ namespace Vocab1.Tests
 		{
 			h.RunMainWindow(delegate(Form1 window)
 			{
-				AxSHDocVw.AxWebBrowser panel = Harness.Get<AxSHDocVw.AxWebBrowser>(window, "axWebBrowser2");
+				AxSHDocVw.AxWebBrowser panel = Harness.Get<AxSHDocVw.AxWebBrowser>(window, "axWebBrowserRHPanel");
 				panel.Navigate("http://www.vendor.example/app/news.htm");
 				Assert.Equal(Harness.LocalPage("rhpanel.htm"), Harness.Page(panel));
 			});
@@ -305,7 +305,7 @@ namespace Vocab1.Tests
 				new string[] {"HelpBtnCreateNotes", "CreatingAndEditingNotes"}};
 			string[][] items = {
 				new string[] {"helpTopicsMenuItem", topics}, new string[] {"onlineHelpMenuItem", "http://www.vendor.example/app/onlinehelppage.htm?v=1.0&c="},
-				new string[] {"menuItem13", "http://www.vendor.example/app/faq.htm?v=1.0&c="}};
+				new string[] {"faqMenuItem", "http://www.vendor.example/app/faq.htm?v=1.0&c="}};
 			ArrayList expected = new ArrayList();
 			string version = null;
 			h.RunMainWindow(delegate(Form1 window)
@@ -324,10 +324,10 @@ namespace Vocab1.Tests
 					expected.Add(item[1]);
 					BrowserLines(expected.Count);
 				}
-				Harness.Click(window, "menuItem14");
+				Harness.Click(window, "viewingOnIPodMenuItem");
 				Assert.StartsWith(" To view your Notes and Words on your iPod restore the ipod", h.LastMessage());
 				h.Answer("About", delegate(Form about) { version = Harness.Get<Label>(about, "VersionLabel").Text; Harness.Click(about, "OKBtn"); });
-				Harness.Click(window, "helpAbountMenuItem");
+				Harness.Click(window, "helpAboutMenuItem");
 			});
 			Assert.Equal(expected.ToArray(), BrowserLines(expected.Count));
 			Assert.Equal("Version " + Form1.thisVersion, version);

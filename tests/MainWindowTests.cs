@@ -42,11 +42,11 @@ namespace Vocab1.Tests
 				WordListInfo first = (WordListInfo) tree.Nodes[0].Nodes[0].Nodes[0].Tag;
 				Assert.True(File.Exists(Util.PCWordFilesPath() + "/" + first.words[0] + ".txt"));
 				// Offline, the main panel shows the local trial page.
-				object mainPanelBrowser = Harness.Get<object>(window, "axWebBrowser4");
+				object mainPanelBrowser = Harness.Get<object>(window, "axWebBrowserMainPanel");
 				Assert.Equal(Harness.LocalPage("mainpaneltrial.htm"), Harness.Page(mainPanelBrowser));
 				// The study notes page to download cannot be reached, so the local page comes back.
 				Harness.Click(window, "gotoUpdateBtn");
-				Harness.Click(window, "menuItem9");
+				Harness.Click(window, "studyNotesToDownloadMenuItem");
 				Assert.True(Harness.Get<Panel>(window, "mainpanel").Visible);
 				Assert.Equal(Harness.LocalPage("mainpaneltrial.htm"), Harness.Page(mainPanelBrowser));
 			});
@@ -59,11 +59,11 @@ namespace Vocab1.Tests
 				new string[] {"gotoUpdateBtn", "UpdatePanel"}, new string[] {"gotoCreateBtn", "createWordsPanel"},
 				new string[] {"goToCreateWordListsBtn", "createWordListsPanel"}, new string[] {"goToStudyNotesPanelBtn", "studyNotesPanel"},
 				new string[] {"gotoStudyWordsPanelBtn", "studyWordsPanel"}, new string[] {"backToMainBtn", "mainpanel"},
-				new string[] {"menuItem7", "UpdatePanel"}, new string[] {"menuItem11", "createWordsPanel"},
-				new string[] {"menuItem10", "createWordListsPanel"}, new string[] {"menuItem8", "studyNotesPanel"},
-				new string[] {"menuStudyOnPC", "studyWordsPanel"}, new string[] {"menuItem6", "mainpanel"},
+				new string[] {"viewUpdateIPodMenuItem", "UpdatePanel"}, new string[] {"viewCreateWordsMenuItem", "createWordsPanel"},
+				new string[] {"viewCreateWordListsMenuItem", "createWordListsPanel"}, new string[] {"viewStudyNotesMenuItem", "studyNotesPanel"},
+				new string[] {"menuStudyOnPC", "studyWordsPanel"}, new string[] {"viewMainMenuItem", "mainpanel"},
 				new string[] {"menuItemNewWord", "createWordsPanel"}, new string[] {"menuItemNewWordList", "createWordListsPanel"},
-				new string[] {"menuItem5", "studyNotesPanel"}};
+				new string[] {"menuItemNewNote", "studyNotesPanel"}};
 			string[] panels = {"mainpanel", "UpdatePanel", "createWordsPanel", "createWordListsPanel", "studyNotesPanel", "studyWordsPanel"};
 			h.RunMainWindow(delegate(Form1 window)
 			{
@@ -131,7 +131,7 @@ namespace Vocab1.Tests
 				h.RunMainWindow(delegate(Form1 window)
 				{
 					Harness.Invoke(window, "wordgenerateBtn_Click", null, EventArgs.Empty);
-					Harness.Invoke(window, "button1_Click", null, EventArgs.Empty);
+					Harness.Invoke(window, "compileWordsBtn_Click", null, EventArgs.Empty);
 				});
 			}
 			finally
