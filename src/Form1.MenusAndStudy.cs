@@ -375,8 +375,8 @@ namespace Vocab1
         progressBar1.Step = (-1);
         progressBar1.Value = total;
         progressBar1.Visible = true;
-        Util.FileCopyEventHandler x = new Util.FileCopyEventHandler(updateProgress);
-        Util.deleteDirectoryContents(Util.IPodDataPath(), x);
+        Util.FileCopyEventHandler progressHandler = new Util.FileCopyEventHandler(updateProgress);
+        Util.deleteDirectoryContents(Util.IPodDataPath(), progressHandler);
         progressBar1.Visible = false;
         // Refreshes the on-device listing and counts once the device folder is emptied.
         showContentOnIpod(true);
@@ -720,7 +720,7 @@ namespace Vocab1
 
     private void hiddenbrowse_doccomplete(object sender, AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEvent e)
     {
-      mshtml.HTMLDocumentClass hhh = (mshtml.HTMLDocumentClass)axWebBrowserHidden.Document;
+      mshtml.HTMLDocumentClass doc = (mshtml.HTMLDocumentClass)axWebBrowserHidden.Document;
 
       gotComplete = true;
     }

@@ -18,20 +18,20 @@ namespace Vocab1
 			//Create a new wordlist
 			Topic SearchTopic = GetCurrentWordListTopic();
 
-			String Text = CreateOrEditWordListNameTextBox.Text.ToLower();
+			String WordListName = CreateOrEditWordListNameTextBox.Text.ToLower();
 
 			//if there are invalid file characters, punt
-			if (Text.IndexOfAny("\\/:\"?*<>|".ToCharArray()) >= 0)
+			if (WordListName.IndexOfAny("\\/:\"?*<>|".ToCharArray()) >= 0)
 			{
 				MessageBox.Show("The characters \\ / : \" ? * < > | are not allowed to be a part of the wordlist name");
 			}
 			//no spaces
-			else if (Text.IndexOf(" ") >= 0)
+			else if (WordListName.IndexOf(" ") >= 0)
 			{
 				MessageBox.Show("You are not allowed to put spaces in the wordlist name");
 			}
 
-			else  if (Text =="mycreatedwords")
+			else  if (WordListName =="mycreatedwords")
 			{
 				// Because the name was lowercased, any casing of MyCreatedWords is refused here.
 				MessageBox.Show("You can not re-create this wordlist"); 
@@ -60,15 +60,15 @@ namespace Vocab1
 				}
 
 				// An empty name is only reported after the trial check has passed.
-				if (Text.Length > 0)
+				if (WordListName.Length > 0)
 				{
-					if(Util.findWordListObjectByWordListName(Text) == null)//word list does not exist
+					if(Util.findWordListObjectByWordListName(WordListName) == null)//word list does not exist
 					{
-						WordListInfo newWordList = new UserDefinedWordList(Text,CurrentTopic,"");
+						WordListInfo newWordList = new UserDefinedWordList(WordListName,CurrentTopic,"");
 
-						foreach(string Text1 in wordsOnNewWordListListBox.Items)
+						foreach(string word in wordsOnNewWordListListBox.Items)
 						{
-							newWordList.addWord(Text1);
+							newWordList.addWord(word);
 						}
 
 						SearchTopic.Contents.Add(newWordList); // attach wordlist to its parent topic
@@ -76,7 +76,7 @@ namespace Vocab1
 						AddObjectToTree(UserNotes,newWordList);
 						SearchTopic.saveToDisk();
 						UpdateCounts();
-						UserMessage.ShowThenClose("'" + Text + "' created.", 700);
+						UserMessage.ShowThenClose("'" + WordListName + "' created.", 700);
 
 						// After a successful create on a trial copy, the wordlist count is read
 						// again, reduced by one and written back.
@@ -123,7 +123,7 @@ namespace Vocab1
 						DialogResult Ret;
 
 						// No is the default button, so pressing Enter keeps the existing wordlist.
-						Ret = MessageBox.Show (this, "'" + Text + "' already exists.  Would you like to overwrite it ?", "Overwrite ?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+						Ret = MessageBox.Show (this, "'" + WordListName + "' already exists.  Would you like to overwrite it ?", "Overwrite ?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 						if(Ret == DialogResult.No)
 							return;
 						if(Ret == DialogResult.Yes)
@@ -136,17 +136,17 @@ namespace Vocab1
 							{
 								// Every node tagged with the existing wordlist is removed,
 								// whatever folder it sits in.
-								if(node.Tag == Util.findWordListObjectByWordListName(Text))
+								if(node.Tag == Util.findWordListObjectByWordListName(WordListName))
 								{
 									deleteNode(node);
 								}
 							}//end foreach
  
-							WordListInfo newWordList = new UserDefinedWordList(Text, CurrentTopic, "");
+							WordListInfo newWordList = new UserDefinedWordList(WordListName, CurrentTopic, "");
 
-							foreach(string Text1 in wordsOnNewWordListListBox.Items)
+							foreach(string word in wordsOnNewWordListListBox.Items)
 							{
-								newWordList.addWord(Text1);
+								newWordList.addWord(word);
 							}
 
 							newWordList.TreeNodeName = folderNameForWordlist.Text;
@@ -154,7 +154,7 @@ namespace Vocab1
 							SearchTopic.saveToDisk();
 							AddObjectToTree(UserNotes,newWordList);
 							UpdateCounts();
-							UserMessage.ShowThenClose("'" + Text + "' update.", 700);
+							UserMessage.ShowThenClose("'" + WordListName + "' update.", 700);
 						}
 					}
 				}
@@ -461,7 +461,7 @@ namespace Vocab1
 					foreach (String searchWord in tempWordArray)
 					{
 						String FileName;
-						FileName = CurrentTopic.GetPCWordFilesPath() + "\\" + searchWord.ToString() + ".txt";
+						FileName = CurrentTopic.GetPCWordFilesPath() + "\\" + searchWord + ".txt";
 						// A dropped word's file is deleted only when no wordlist in UserNotes
 						// still holds the word and the file exists.
 						if (!compArray.Contains(searchWord) && File.Exists(FileName))							
@@ -681,54 +681,54 @@ namespace Vocab1
 				{
 					// Splits into at most three levels; anything deeper stays in the third part,
 					// so "a/b/c/d" gives "a", "b" and "c/d".
-					string[] name1 = folderName.Split(new char[] {'/'}, 3);
+					string[] folders = folderName.Split(new char[] {'/'}, 3);
 
 					// No level may equal another level or the root name My StudyToGo, and the
 					// second and third levels may not be blank.
-					if(name1[0] != null)
+					if(folders[0] != null)
 					{
-						if(name1[0] == "My StudyToGo")
+						if(folders[0] == "My StudyToGo")
 						{
 							MessageBox.Show("A subfolder may not have the same name as any parent folder above it.");
 							return;
 						}
 					}
-					if(name1.Length > 1)
+					if(folders.Length > 1)
 					{
-						if(name1[0] == name1[1])
+						if(folders[0] == folders[1])
 						{
 							MessageBox.Show("A subfolder may not have the same name as any parent folder above it.");
 							return;
 						}
-						if(name1[1] == "My StudyToGo")
+						if(folders[1] == "My StudyToGo")
 						{
 							MessageBox.Show("A subfolder may not have the same name as any parent folder above it.");
 							return;
 						}
-						if(name1[1] == "")
+						if(folders[1] == "")
 						{
 							MessageBox.Show("The name of a folder cannot be blank.");
 							return;
 						}
 					}
-					if(name1.Length > 2)
+					if(folders.Length > 2)
 					{
-						if(name1[1] == name1[2])
+						if(folders[1] == folders[2])
 						{
 							MessageBox.Show("A subfolder may not have the same name as any parent folder above it.");
 							return;
 						}
-						if(name1[0] == name1[2])
+						if(folders[0] == folders[2])
 						{
 							MessageBox.Show("A subfolder may not have the same name as any parent folder above it.");
 							return;
 						}
-						if(name1[2] == "My StudyToGo")
+						if(folders[2] == "My StudyToGo")
 						{
 							MessageBox.Show("A subfolder may not have the same name as any parent folder above it.");
 							return;
 						}
-						if(name1[2] == "")
+						if(folders[2] == "")
 						{
 							MessageBox.Show("The name of a folder cannot be blank.");
 							return;

@@ -25,21 +25,18 @@ namespace Vocab1
             StreamReader sr = null;
             string numstr;
             int i;
-            string word, definition;
+            string word;
             ArrayList wordList = new ArrayList();
-            WordListInfo wl;
-            Boolean overwrite;
             DialogResult result;
             string newdef;
             string newPOS;
             StreamWriter sw;
-            string wordListName;
             WordListInfo WordList;
             string wordListName2, newdef2;
             StreamWriter sw2;
             string trash1, trash2;
             StreamWriter sw3;
-            Topic Study;
+            Topic wordListTopic;
             WordListInfo WordList2;
             StreamWriter sw4; 
 
@@ -112,7 +109,6 @@ namespace Vocab1
                     }
 
 
-                    overwrite = false;
                     if (wordList.Contains(word) == true)
                     {
 
@@ -145,14 +141,12 @@ namespace Vocab1
                     
                         // Once the user has confirmed, the steps below run for an existing word as
                         // well, and the file is written a second time with the same content.
-                        overwrite = true;
                     
                     }
 
                      
 
-                    wordListName = "MyCreatedWords";
-                    WordList = Util.findWordListObjectByWordListName(wordListName);
+                    WordList = Util.findWordListObjectByWordListName("MyCreatedWords");
                     if (WordList == null)
                     {
                         WordList = new WordListInfo("MyCreatedWords", UserNotes, "");
@@ -246,7 +240,7 @@ namespace Vocab1
                         // was already put on that list above.
                         if (wordListName2 != "MyCreatedWords")
                         {
-                            Study = GetCurrentWordListTopic();
+                            wordListTopic = GetCurrentWordListTopic();
 
 
 
@@ -291,14 +285,14 @@ namespace Vocab1
                                 if (Util.findWordListObjectByWordListName(wordListName2) == null)
                                 {
                                     // The new list gets its parent from CurrentTopic but is added
-                                    // to the contents of Study, the topic returned by
+                                    // to the contents of wordListTopic, the topic returned by
                                     // GetCurrentWordListTopic.
                                     WordList2 = new UserDefinedWordList(wordListName2, CurrentTopic, "");
                                     if (!WordList2.words.Contains(word))
                                         WordList2.addWord(word);
-                                    Study.Contents.Add(WordList2);
+                                    wordListTopic.Contents.Add(WordList2);
                                     AddObjectToTree(UserNotes, WordList2);
-                                    Study.saveToDisk();
+                                    wordListTopic.saveToDisk();
                                     UpdateCounts();
 
 
@@ -346,7 +340,7 @@ namespace Vocab1
                                 {
                                     // When the list already exists, the word is appended without
                                     // any trial-limit check, since no new list is created.
-                                    if (!Util.findWordListObjectByWordListName(wordListName2).words.Contains(word.ToString()))
+                                    if (!Util.findWordListObjectByWordListName(wordListName2).words.Contains(word))
                                         Util.findWordListObjectByWordListName(wordListName2).addWord(word);
                                     UserNotes.saveToDisk();
 
@@ -392,10 +386,10 @@ namespace Vocab1
             {
 
                 // WordListTree.TopLevelControl refers to the parent-most i.e. "main" window.                           
-                int test = node.Bounds.Top + WordListTree.TopLevelControl.Top + 151 - y;
+                int distanceFromCursor = node.Bounds.Top + WordListTree.TopLevelControl.Top + 151 - y;
                 // A node matches when the cursor is within half of the node's height from its top
                 // edge. X is never used, so only the row matters.
-                if (Math.Abs(test) < node.Bounds.Height / 2)
+                if (Math.Abs(distanceFromCursor) < node.Bounds.Height / 2)
                 {
                     return node;
                 }
@@ -617,8 +611,8 @@ namespace Vocab1
 
         private void AddWordsToWordListBtn_Click(object sender, System.EventArgs e)
         {
-            int count1 = WordSearchReturnedListListBox.Items.Count;
-            int count2 = wordsOnNewWordListListBox.Items.Count;
+            int foundWordCount = WordSearchReturnedListListBox.Items.Count;
+            int listedWordCount = wordsOnNewWordListListBox.Items.Count;
 
             // MyCreatedWords holds only words the user has made, so words from the search results
             // cannot be added to it.
@@ -627,7 +621,7 @@ namespace Vocab1
                 System.Windows.Forms.MessageBox.Show("You cannot put words on this wordlist that you did not create.");
             }
 
-            else if (count1 + count2 <= 100)
+            else if (foundWordCount + listedWordCount <= 100)
             {
                 foreach (Object o in WordSearchReturnedListListBox.Items)
                 {
@@ -699,7 +693,7 @@ namespace Vocab1
             {
                 foreach (string item in wl.words)
                 {
-                    s = (string)item;
+                    s = item;
                     // This is a case-sensitive prefix match that keeps duplicates, unlike
                     // SetWordSearchList.
                     if (s.Length >= length && s.Substring(0, length) == limit)
@@ -714,7 +708,7 @@ namespace Vocab1
 
                 foreach (string item in wl.words)
                 {
-                    s = (string)item;
+                    s = item;
                     if (s.Length >= length && s.Substring(0, length) == limit)
                         WordSearchReturnedListListBox.Items.Add(item);
 
@@ -756,7 +750,7 @@ namespace Vocab1
 
                     foreach (string item in wl.words)
                     {
-                        string s = (string)item;
+                        string s = item;
 
                         if ((s.Length >= length) && (s.Substring(0, length).ToLower() == limit))
                         {
@@ -818,7 +812,6 @@ namespace Vocab1
                 string limit = wordSearchTextBox.Text;
 
 
-                Object o = limit;
                 // If the typed text is the name of a user wordlist, its words are added after the
                 // prefix matches, so duplicates may appear.
                 WordListInfo wordlist = Util.findWordListObjectByWordListName(limit);
