@@ -939,7 +939,7 @@ namespace Vocab1
 			this.axWebBrowserMainPanel.Location = new System.Drawing.Point(8, 8);
 			this.axWebBrowserMainPanel.Name = "axWebBrowserMainPanel";
 			this.axWebBrowserMainPanel.Size = new System.Drawing.Size(530, 520);
-			this.axWebBrowserMainPanel.DownloadComplete += new System.EventHandler(this.mainpanel_do);
+			this.axWebBrowserMainPanel.DownloadComplete += new System.EventHandler(this.mainpanel_DownloadComplete);
 			this.axWebBrowserMainPanel.NavigateError += new AxSHDocVw.DWebBrowserEvents2_NavigateErrorEventHandler(this.mainpanel_naverror);
 			// 
 			// refreshBtn

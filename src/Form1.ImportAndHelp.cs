@@ -93,11 +93,11 @@ namespace Vocab1
 		}
 
 
-		private void mainpanel_docomplete(object sender, DWebBrowserEvents2_NavigateComplete2Event e)
+		private void mainpanel_NavigateComplete2(object sender, DWebBrowserEvents2_NavigateComplete2Event e)
 		{
 		}
 
-		private void mainpanel_downloadcomplete(object sender, DWebBrowserEvents2_DocumentCompleteEvent e)
+		private void mainpanel_DocumentComplete(object sender, DWebBrowserEvents2_DocumentCompleteEvent e)
 		{			
 		}
 
@@ -106,11 +106,11 @@ namespace Vocab1
 			string del = "!@#$%^&*";
 			string[] delarray = del.Split("%".ToCharArray(), 2);
 
-			string[] foo = s.Split(delarray, 999, System.StringSplitOptions.RemoveEmptyEntries);
+			string[] files = s.Split(delarray, 999, System.StringSplitOptions.RemoveEmptyEntries);
 
-			int cnt = foo.Length;
+			int cnt = files.Length;
 			for (int i = 0; i < cnt; i++)
-				subimportstring(foo[i], prompt, treename);
+				subimportstring(files[i], prompt, treename);
 
 			return false;
 		}
@@ -187,9 +187,9 @@ namespace Vocab1
 			return true;
 		}
 
-		private void mainpanel_do(object sender, System.EventArgs e)
+		private void mainpanel_DownloadComplete(object sender, System.EventArgs e)
 		{
-			mshtml.HTMLDocumentClass doc = (mshtml.HTMLDocumentClass)(object)axWebBrowserMainPanel.Document;
+			mshtml.HTMLDocumentClass doc = (mshtml.HTMLDocumentClass)axWebBrowserMainPanel.Document;
 
 			//Don't call ImportFromString() if ImportFromWeb() is already doing so
 			if (doc == null || ImportingFromWeb)
@@ -229,7 +229,7 @@ namespace Vocab1
 
 			if (FoundWebImportDoc)
 			{
-				HTMLDocumentClass doc = (mshtml.HTMLDocumentClass)(object)axWebBrowserForImport.Document;
+				HTMLDocumentClass doc = (mshtml.HTMLDocumentClass)axWebBrowserForImport.Document;
 				if (doc.body != null && doc.body.innerText != null && Util.isDorroLinDoc(doc.body.innerText))
 				{
 
@@ -276,7 +276,7 @@ namespace Vocab1
 
 		private void import_DownloadComplete(object sender, System.EventArgs e)
 		{
-			mshtml.HTMLDocumentClass doc = (mshtml.HTMLDocumentClass)(object)axWebBrowserForImport.Document;
+			mshtml.HTMLDocumentClass doc = (mshtml.HTMLDocumentClass)axWebBrowserForImport.Document;
 			if(doc == null || ImportNavComplete == true)
 				return;
 
@@ -319,9 +319,9 @@ namespace Vocab1
 
 		private void showHelp(string topicName)
 		{
-			string f =  Util.PCProgramPath() + @"HelpFiles\" + "HelpTopics.htm";
+			string helpFile =  Util.PCProgramPath() + @"HelpFiles\" + "HelpTopics.htm";
 
-			openInDefaultBrowser(f + topicName);
+			openInDefaultBrowser(helpFile + topicName);
 
 		}
 
