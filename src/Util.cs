@@ -420,34 +420,32 @@ namespace Vocab1
 		/// </summary>
 		public static string changeHTMLtoNUM( string raw )
 		{
-			string[] stuff = loadHtmlThing();
-			String[] num = new String[64];
-			String[] htm = new String[64];
+			string[] lines = loadHtmlCodes();
+			String[] characters = new String[64];
+			String[] codes = new String[64];
 			int i = 0;
 			int j = 0;
-			foreach( string s in stuff )
+			foreach( string s in lines )
 			{
 				// Every line must be at least 4 characters long. A short line, or a file with
 				// fewer than 64 lines, leaves null entries here, and those then fail inside
 				// raw.Contains.
-				num[i++] = s.Substring( 3, 1 );
+				characters[i++] = s.Substring( 3, 1 );
 			}
-			foreach( string h in stuff )
+			foreach( string h in lines )
 			{
-				htm[j++] = h.Substring( 0, 3 );
+				codes[j++] = h.Substring( 0, 3 );
 			}
 
 			int c = 0;
-			int ind=0;
 			String putin = null;
 
-			foreach( string dash in num )
+			foreach( string character in characters )
 			{
-				if( raw.Contains(dash) )
+				if( raw.Contains(character) )
 				{
-					ind = raw.IndexOf(dash);
-					putin = "_" + htm[c] + "_";
-					raw = raw.Replace( dash, putin );
+					putin = "_" + codes[c] + "_";
+					raw = raw.Replace( character, putin );
 				}
 				c++;
 			}
@@ -456,32 +454,30 @@ namespace Vocab1
 
 		public static string changeNUMtoHTML( string raw )
 		{
-			string[] stuff = loadHtmlThing();
-			String[] num = new String[64];
-			String[] htm = new String[64];
+			string[] lines = loadHtmlCodes();
+			String[] characters = new String[64];
+			String[] codes = new String[64];
 			int i = 0;
 			int j = 0;
-			foreach( string s in stuff )
+			foreach( string s in lines )
 			{
-				num[i++] = s.Substring( 3, 1 );
+				characters[i++] = s.Substring( 3, 1 );
 			}
-			foreach( string h in stuff )
+			foreach( string h in lines )
 			{
-				htm[j++] = h.Substring( 0, 3 );
+				codes[j++] = h.Substring( 0, 3 );
 			}
 
 			int c = 0;
-			int ind=0;
 			String putin = null;
 
 			// Reverses changeHTMLtoNUM by turning each "_" + code + "_" back into its character.
-			foreach( string dash in htm )
+			foreach( string code in codes )
 			{
-				if( raw.Contains("_"+dash+"_") )
+				if( raw.Contains("_"+code+"_") )
 				{
-					ind = raw.IndexOf(dash);
-					putin = num[c];
-					raw = raw.Replace( "_"+dash+"_", putin );
+					putin = characters[c];
+					raw = raw.Replace( "_"+code+"_", putin );
 				}
 				c++;
 			}
@@ -493,7 +489,7 @@ namespace Vocab1
 		/// <summary>
 		/// Always returns 64 entries. Lines past the end of the file come back as null.
 		/// </summary>
-		public static string[] loadHtmlThing()
+		public static string[] loadHtmlCodes()
 		{
 
 			string[] lines = new String[64];
@@ -599,16 +595,16 @@ namespace Vocab1
 		{
 			ArrayList originalNames = new ArrayList();
 			ArrayList wordListNotes = new ArrayList();
-			ArrayList WordListNotesZ = new ArrayList();
+			ArrayList wordLists = new ArrayList();
 
 			foreach( InfoObject o in Form1.UserNotes.Contents )
 			{
 				if( o.IsWordList() )
 				{
-					WordListNotesZ.Add( o );
+					wordLists.Add( o );
 				}
 			}
-			foreach( WordListInfo wli in WordListNotesZ )
+			foreach( WordListInfo wli in wordLists )
 			{
 				foreach( object obj in wli.words )
 				{
@@ -642,29 +638,30 @@ namespace Vocab1
 
 
 			String[] files = Directory.GetFiles( Util.PCMyNotesFilesPath() );
-			ArrayList PCNT = new ArrayList();
+			ArrayList myNotesFileNames = new ArrayList();
 
 			foreach( String path in files )
 			{
-				PCNT.Add( Path.GetFileName( path ) );
+				myNotesFileNames.Add( Path.GetFileName( path ) );
 			}
 			ArrayList FilesArray = new ArrayList();
-			foreach( string f in PCNT )
+			foreach( string f in myNotesFileNames )
 			{
 				FilesArray.Add( f );
 			}
 			
-			ArrayList NoCS = new ArrayList();
+			ArrayList candidateNames = new ArrayList();
 
-			// PCNT holds the same names, so FilesArray can lose them while PCNT is enumerated.
-			foreach( object o in PCNT )
+			// myNotesFileNames holds the same names, so FilesArray can lose them while
+			// myNotesFileNames is enumerated.
+			foreach( object o in myNotesFileNames )
 			{
 				if( o.ToString().StartsWith( "wl_" ) == true )
 				{
 					FilesArray.Remove(o);
 				}
 			}
-			foreach( object o in PCNT )
+			foreach( object o in myNotesFileNames )
 			{
 				if( o.ToString().StartsWith( "nt_" ) == true )
 				{
@@ -676,18 +673,18 @@ namespace Vocab1
 
 			foreach( string s in FilesArray )
 			{
-				NoCS.Add( Path.GetFileName( s ).Replace( ".txt", "" ) );
+				candidateNames.Add( Path.GetFileName( s ).Replace( ".txt", "" ) );
 			}
 
 			foreach( object obj in originalNames )
 			{
-				if( NoCS.Contains( obj ) == true )
+				if( candidateNames.Contains( obj ) == true )
 				{
-					NoCS.Remove( obj );
+					candidateNames.Remove( obj );
 				}
 			}
 
-			foreach( object obj in NoCS )
+			foreach( object obj in candidateNames )
 			{
 				File.Delete( Util.PCMyNotesFilesPath() + @"\" + obj.ToString() + ".txt" );
 			}
@@ -781,8 +778,7 @@ namespace Vocab1
 		/// </summary>
 		public static string getObjectNameFromFileName( string fileName )
 		{
-			string name = fileName.Substring( 3, fileName.Length -7 );
-			return name;
+			return fileName.Substring( 3, fileName.Length -7 );
 		}
 
 		/// <summary>

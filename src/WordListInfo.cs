@@ -52,14 +52,14 @@ namespace Vocab1
 		public string getFolder()
 		{
 			string st = "";
-			StreamReader sw = new StreamReader(Util.PCNotesDB());               
-            if( sw != null )
+			StreamReader sr = new StreamReader(Util.PCNotesDB());               
+            if( sr != null )
             {
-			    st = sw.ReadLine();
+			    st = sr.ReadLine();
 			    while(!(st.StartsWith("WLST," + name + ",")))
-				    st = sw.ReadLine();
+				    st = sr.ReadLine();
             }
-			sw.Close();
+			sr.Close();
 
 			string[] split = st.Split(",".ToCharArray(), 3);
 			if( split[2] != null ) return split[2];
