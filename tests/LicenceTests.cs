@@ -28,7 +28,7 @@ namespace Vocab1.Tests
 					Harness.Click(dialog, "TrialBtn");
 					Harness.Click(dialog, "TrialBtn");
 				});
-				Form1 window = new Form1();
+				new Form1();
 				Assert.Equal(0, Form1.LicenseStatus);
 				Assert.True(InputSerialNumber.IsLicForTrial());
 				Assert.StartsWith("user agreed = yes", h.Read("useragreementlegal.txt"));
